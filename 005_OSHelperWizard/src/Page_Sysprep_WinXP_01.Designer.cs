@@ -1,0 +1,94 @@
+namespace OSHelperWizard
+{
+    partial class Page_Sysprep_WinXP_01
+    {
+        /// <summary> 
+        /// Variable del diseñador necesaria.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Limpiar los recursos que se estén usando.
+        /// </summary>
+        /// <param name="disposing">true si los recursos administrados se deben eliminar; false en caso contrario, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Código generado por el Diseñador de componentes
+
+        /// <summary> 
+        /// Método necesario para admitir el Diseñador. No se puede modificar
+        /// el contenido de este método con el editor de código.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Page_Sysprep_WinXP_01));
+            this.lblTitle = new System.Windows.Forms.Label();
+            this.lblText = new System.Windows.Forms.Label();
+            this.tbCabLocation = new System.Windows.Forms.TextBox();
+            this.lblCabLocation = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // lblTitle
+            // 
+            this.lblTitle.AccessibleDescription = null;
+            this.lblTitle.AccessibleName = null;
+            resources.ApplyResources(this.lblTitle, "lblTitle");
+            this.lblTitle.Name = "lblTitle";
+            // 
+            // lblText
+            // 
+            this.lblText.AccessibleDescription = null;
+            this.lblText.AccessibleName = null;
+            resources.ApplyResources(this.lblText, "lblText");
+            this.lblText.Name = "lblText";
+            // 
+            // tbCabLocation
+            // 
+            this.tbCabLocation.AccessibleDescription = null;
+            this.tbCabLocation.AccessibleName = null;
+            resources.ApplyResources(this.tbCabLocation, "tbCabLocation");
+            this.tbCabLocation.BackgroundImage = null;
+            this.tbCabLocation.Name = "tbCabLocation";
+            // 
+            // lblCabLocation
+            // 
+            this.lblCabLocation.AccessibleDescription = null;
+            this.lblCabLocation.AccessibleName = null;
+            resources.ApplyResources(this.lblCabLocation, "lblCabLocation");
+            this.lblCabLocation.Name = "lblCabLocation";
+            // 
+            // Page_Sysprep_WinXP_01
+            // 
+            this.AccessibleDescription = null;
+            this.AccessibleName = null;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackgroundImage = null;
+            this.Controls.Add(this.tbCabLocation);
+            this.Controls.Add(this.lblCabLocation);
+            this.Controls.Add(this.lblTitle);
+            this.Controls.Add(this.lblText);
+            this.Font = null;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Icon = null;
+            this.Name = "Page_Sysprep_WinXP_01";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+    }
+
+    #endregion
+
+    private System.Windows.Forms.Label lblTitle;
+    private System.Windows.Forms.Label lblText;
+    private System.Windows.Forms.TextBox tbCabLocation;
+    private System.Windows.Forms.Label lblCabLocation;
+}
+}

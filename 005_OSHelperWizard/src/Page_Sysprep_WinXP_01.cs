@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace OSHelperWizard
+{
+    public partial class Page_Sysprep_WinXP_01 : FormPage
+    {
+        private Wizard parent;
+
+        public Page_Sysprep_WinXP_01(Wizard parent, int index)
+            : base(index)
+        {
+            this.parent = parent;
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Returns the text as typed, without the file name that deployCabFileExist may add.
+        /// </summary>
+        public String getDeployCabLocation()
+        {
+            return tbCabLocation.Text;
+        }
+
+
+        public Boolean deployCabFileExist()
+        {
+            String fileLocation = tbCabLocation.Text;
+            // Only these four exact casings count, anywhere in the path. Any other text, including
+            // "Deploy.cab" or an empty box, is treated as a folder and gets "\DEPLOY.CAB"
+            // appended.
+            if (fileLocation.IndexOf("DEPLOY.CAB") < 0 && fileLocation.IndexOf("deploy.cab") < 0 && fileLocation.IndexOf("deploy.CAB") < 0 && fileLocation.IndexOf("DEPLOY.cab") < 0)
+            {
+                fileLocation = fileLocation + "\\DEPLOY.CAB";
+            }
+            return File.Exists(fileLocation);
+        }
+    }
+}

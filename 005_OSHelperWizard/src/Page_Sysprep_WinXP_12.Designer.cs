@@ -1,0 +1,94 @@
+namespace OSHelperWizard
+{
+    partial class Page_Sysprep_WinXP_12
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Page_Sysprep_WinXP_12));
+            this.lblAutoSysprepInformation = new System.Windows.Forms.Label();
+            this.ckAutoSysprep = new System.Windows.Forms.CheckBox();
+            this.lblTitle = new System.Windows.Forms.Label();
+            this.lblText = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // lblAutoSysprepInformation
+            // 
+            this.lblAutoSysprepInformation.AccessibleDescription = null;
+            this.lblAutoSysprepInformation.AccessibleName = null;
+            resources.ApplyResources(this.lblAutoSysprepInformation, "lblAutoSysprepInformation");
+            this.lblAutoSysprepInformation.Name = "lblAutoSysprepInformation";
+            // 
+            // ckAutoSysprep
+            // 
+            this.ckAutoSysprep.AccessibleDescription = null;
+            this.ckAutoSysprep.AccessibleName = null;
+            resources.ApplyResources(this.ckAutoSysprep, "ckAutoSysprep");
+            this.ckAutoSysprep.BackgroundImage = null;
+            this.ckAutoSysprep.Name = "ckAutoSysprep";
+            this.ckAutoSysprep.UseVisualStyleBackColor = true;
+            // 
+            // lblTitle
+            // 
+            this.lblTitle.AccessibleDescription = null;
+            this.lblTitle.AccessibleName = null;
+            resources.ApplyResources(this.lblTitle, "lblTitle");
+            this.lblTitle.Name = "lblTitle";
+            // 
+            // lblText
+            // 
+            this.lblText.AccessibleDescription = null;
+            this.lblText.AccessibleName = null;
+            resources.ApplyResources(this.lblText, "lblText");
+            this.lblText.Name = "lblText";
+            // 
+            // Page_Sysprep_WinXP_12
+            // 
+            this.AccessibleDescription = null;
+            this.AccessibleName = null;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackgroundImage = null;
+            this.Controls.Add(this.lblTitle);
+            this.Controls.Add(this.lblText);
+            this.Controls.Add(this.lblAutoSysprepInformation);
+            this.Controls.Add(this.ckAutoSysprep);
+            this.Font = null;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Icon = null;
+            this.Name = "Page_Sysprep_WinXP_12";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblAutoSysprepInformation;
+        private System.Windows.Forms.CheckBox ckAutoSysprep;
+        private System.Windows.Forms.Label lblTitle;
+        private System.Windows.Forms.Label lblText;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Automation.Peers;
+
+namespace RemoteAccess
+{
+   /// <summary>
+   /// One computer record; permFlags holds permission bits, stored here as a plain int.
+   /// </summary>
+   public class ComputerItem
+    {
+        public string name { get; set; }
+        public int id { get; set; }
+        public int permFlags { get; set; }
+
+    }
+}
