@@ -4,7 +4,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Suite.slnx -nologo -v q || exit 1
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+runner=tests/SuiteTests/bin/Debug/net48/xunit.console.exe
 xvfb-run -a -s '-screen 0 1280x1024x24' mono "$runner" tests/SuiteTests/bin/Debug/net48/SuiteTests.dll -parallel none | tee /tmp/suite-tests.log
 status=${PIPESTATUS[0]}
 summary=$(grep -E 'Total: [0-9]+' /tmp/suite-tests.log | tail -1)

@@ -231,31 +231,7 @@ namespace Servers
 		/// <summary>To show the available IP for this interface</summary>
 		private void cbInterfaces_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Search a valid index of selection
-			if (cbInterfaces.SelectedIndex >= 0 && cbInterfaces.SelectedIndex < cbInterfaces.Items.Count)
-			{
-				// Reset the address list
-				cbAddresses.SelectedIndex = -1;
-				cbAddresses.Items.Clear();
-
-				// Load the addresses for this interface
-				try
-				{
-					List<IPAddress> addresses = NetworkInterfaces.GetAddressesForInterface((NetworkInterface)cbInterfaces.SelectedItem);
-					cbAddresses.Items.Clear();
-					cbAddresses.Items.AddRange(addresses.ToArray());
-				}
-				catch(Exception)
-				{
-					return;
-				}
-
-				// Select the default value
-				if (cbAddresses.Items.Count > 0)
-				{
-					cbAddresses.SelectedIndex = 0;
-				}
-			}
+			NetworkInterfaces.ShowAddresses(cbInterfaces, cbAddresses);
 		}
 	}
 }

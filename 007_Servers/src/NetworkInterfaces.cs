@@ -62,6 +62,38 @@ namespace Servers
       return ret;
     }
 
+    /// <summary>
+    /// Fills the address drop-down with the addresses of the adapter chosen in the other one.
+    /// </summary>
+    public static void ShowAddresses(ComboBox cbInterfaces, ComboBox cbAddresses)
+    {
+      // Search a valid index of selection
+      if (cbInterfaces.SelectedIndex >= 0 && cbInterfaces.SelectedIndex < cbInterfaces.Items.Count)
+      {
+        // Reset the address list
+        cbAddresses.SelectedIndex = -1;
+        cbAddresses.Items.Clear();
+
+        // Load the addresses for this interface
+        try
+        {
+          List<IPAddress> addresses = NetworkInterfaces.GetAddressesForInterface((NetworkInterface)cbInterfaces.SelectedItem);
+          cbAddresses.Items.Clear();
+          cbAddresses.Items.AddRange(addresses.ToArray());
+        }
+        catch(Exception)
+        {
+          return;
+        }
+
+        // Select the default value
+        if (cbAddresses.Items.Count > 0)
+        {
+          cbAddresses.SelectedIndex = 0;
+        }
+      }
+    }
+
     
   }
 
