@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Fenvedex.GestorOS.BLL;
 using System.IO;
 
 namespace OSHelperWizard {

@@ -13,7 +13,6 @@ namespace OSHelperWizard
     /// </summary>
     static class Program
     {
-        [STAThread]
         internal static bool IsAdmin()
 
         {
@@ -62,6 +61,7 @@ namespace OSHelperWizard
 
         }
         
+        [STAThread]
         static void Main()
         {
             if (IsAdmin())

@@ -230,7 +230,7 @@ namespace OSHelperWizard
                 // INTRO ##########
                 case PageIndexes.INTRO:
                     btnPrevious.Visible = true;
-                    GotoPage(pageWindowsPeChoice);
+                    GotoPage(pageFunctionChoice);
                     break;
                 // FUNCTION CHOICE  ##########
                 case PageIndexes.FUNCTION_CHOICE:
@@ -655,7 +655,7 @@ namespace OSHelperWizard
                 // WINDOWS PE CHOICE ##########
                 case PageIndexes.WINDOWS_PE_CHOICE:
                     btnPrevious.Visible = true;
-                    GotoPage(pageIntro);
+                    GotoPage(pageFunctionChoice);
                     break;
                 // WINDOWS_PE_CD_CONFIG, WINDOWS_PE_FLASH_CONFIG, WINDOWS_PE_ELBEFEN_CONFIG ##########
                 case PageIndexes.WINDOWS_PE_CD_CONFIG:
@@ -666,7 +666,7 @@ namespace OSHelperWizard
                     break;
                 case PageIndexes.SYSPREP_CHOICE:
                     btnPrevious.Visible = true;
-                    GotoPage(pageIntro);
+                    GotoPage(pageFunctionChoice);
                     break;
                 case PageIndexes.SYSPREP_WIN_XP + 1:
                     btnPrevious.Visible = true;
