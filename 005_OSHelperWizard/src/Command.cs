@@ -6,6 +6,15 @@ namespace OSHelperWizard
     class Command
     {
         /// <summary>
+        /// Mono on Linux splits an argument string as a Unix shell does, where a backslash escapes
+        /// the next character; each backslash of a Windows path is doubled so the program gets it.
+        /// </summary>
+        public static string Arguments(string arguments)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Unix ? arguments.Replace("\\", "\\\\") : arguments;
+        }
+
+        /// <summary>
         /// Waits up to 120000 ms (two minutes) and throws on timeout; the process is not killed and
         /// keeps running.
         /// </summary>
@@ -16,7 +25,7 @@ namespace OSHelperWizard
                 using (Process process = new Process())
                 {
                     process.StartInfo.FileName = executable;
-                    process.StartInfo.Arguments = arguments;
+                    process.StartInfo.Arguments = Arguments(arguments);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.Start();
                     // The exit code is never read, so a tool that fails but exits in time counts
@@ -40,7 +49,7 @@ namespace OSHelperWizard
                 using (Process process = new Process())
                 {
                     process.StartInfo.FileName = executable;
-                    process.StartInfo.Arguments = arguments;
+                    process.StartInfo.Arguments = Arguments(arguments);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.StartInfo.WorkingDirectory = working_dir;
                     process.Start();
@@ -65,7 +74,7 @@ namespace OSHelperWizard
             try
             {
                 string Result = "";
-                ProcessStartInfo processinfo = new ProcessStartInfo("cmd", "/c " + command);
+                ProcessStartInfo processinfo = new ProcessStartInfo("cmd", Arguments("/c " + command));
                 processinfo.RedirectStandardOutput = true;
                 processinfo.UseShellExecute = false;
                 processinfo.CreateNoWindow = true;
@@ -77,8 +86,9 @@ namespace OSHelperWizard
                     // so a hung tool blocks the caller indefinitely.
                     Result = process.StandardOutput.ReadToEnd();
                     Console.WriteLine(Result);
-                    // ExitCode is read after output reaches end of stream; the outcome is appended
-                    // to the output text rather than thrown.
+                    // The end of the output can come before the exit, so the exit is awaited before
+                    // ExitCode is read; the outcome is appended to the output text rather than thrown.
+                    process.WaitForExit();
                     if (process.ExitCode == 0)
                     {
                         Result += "\nCommand executed successfully.";
@@ -104,7 +114,7 @@ namespace OSHelperWizard
             try
             {
                 string Result = "";
-                ProcessStartInfo processinfo = new ProcessStartInfo(exe, command);
+                ProcessStartInfo processinfo = new ProcessStartInfo(exe, Arguments(command));
                 processinfo.RedirectStandardOutput = true;
                 processinfo.UseShellExecute = false;
                 processinfo.CreateNoWindow = true;
@@ -112,6 +122,7 @@ namespace OSHelperWizard
                 {
                     Result = process.StandardOutput.ReadToEnd();
                     Console.WriteLine(Result);
+                    process.WaitForExit();
                     if (process.ExitCode == 0)
                     {
                         Result += "\nCommand executed successfully.";

@@ -100,7 +100,7 @@ namespace OSHelperWizard
         {
             log.WriteLine("--------------------------------------------------------------------------");
             log.WriteLine("Running cmd.exe /c " + command);
-            ProcessStartInfo processStartInfo = new ProcessStartInfo("cmd.exe", "/s /c \"" + command + "\"");
+            ProcessStartInfo processStartInfo = new ProcessStartInfo("cmd.exe", Command.Arguments("/s /c \"" + command + "\""));
             processStartInfo.CreateNoWindow = true;
             processStartInfo.UseShellExecute = false;
             processStartInfo.RedirectStandardError = true;
@@ -120,9 +120,9 @@ namespace OSHelperWizard
                         log.WriteLine("Errors:");
                         log.WriteLine(stdErr);
                     }
+                    // Both streams can reach EOF before the exit, so the exit is awaited first.
+                    p.WaitForExit();
                     log.WriteLine(String.Format("Exit code: {0}", p.ExitCode));
-                    // ExitCode is read after both streams reach EOF; that the process has exited
-                    // by then is assumed, since WaitForExit is never called.
                     result = (p.ExitCode == 0);
                 }
             }
