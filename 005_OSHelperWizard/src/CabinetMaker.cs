@@ -22,7 +22,7 @@ namespace OSHelperWizard
         {
             // Paths are checked only when added; a file deleted afterwards is not caught until
             // makecab runs.
-            if (!File.Exists(path))
+            if (!File.Exists(FolderUtils.Local(path)))
             {
                 throw new Exception("Could not find the specified file: " + path);
             }

@@ -51,7 +51,7 @@ namespace OSHelperWizard
                     process.StartInfo.FileName = executable;
                     process.StartInfo.Arguments = Arguments(arguments);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    process.StartInfo.WorkingDirectory = working_dir;
+                    process.StartInfo.WorkingDirectory = FolderUtils.Local(working_dir);
                     process.Start();
                     if (!process.WaitForExit(120000))
                     {

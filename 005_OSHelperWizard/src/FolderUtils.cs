@@ -6,12 +6,22 @@ namespace OSHelperWizard
 {
     public class FolderUtils
     {
+        /// <summary>
+        /// The path with each backslash turned into this system's separator, as the file calls that
+        /// Mono does not map (Exists, Move, Delete, folders) need; unchanged on Windows.
+        /// </summary>
+        public static string Local(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
  		/// <summary>
  		/// Clears read-only and other attributes first because File.Delete fails on read-only
  		/// files; the directory is removed last, once empty.
  		/// </summary>
  		public static void DeleteDirectoryRecursive(string target_dir)
         {
+            target_dir = Local(target_dir);
             string[] files = Directory.GetFiles(target_dir);
             string[] dirs = Directory.GetDirectories(target_dir);
 

@@ -307,8 +307,8 @@ namespace OSHelperWizard
             {
                 // Only the network-boot files are kept: boot.sdi moves to the root and the ISO
                 // media tree goes away.
-                File.Delete(buildLocation + @"\etfsboot.com");
-                File.Move(buildLocation + @"\ISO\boot\boot.sdi", buildLocation + @"\boot.sdi");
+                File.Delete(FolderUtils.Local(buildLocation + @"\etfsboot.com"));
+                File.Move(FolderUtils.Local(buildLocation + @"\ISO\boot\boot.sdi"), FolderUtils.Local(buildLocation + @"\boot.sdi"));
                 FolderUtils.DeleteDirectoryRecursive(buildLocation + @"\ISO");
             }
             catch (Exception ex)
@@ -540,7 +540,7 @@ namespace OSHelperWizard
                 Command.executeCommandThrowing(buildLocation + @"\bcdedit.exe", "-store " + bcd + " -set {bootmgr} displayorder " + bootEntry);
 
                 // bcdedit.exe is only needed during the build and is removed from the output.
-                File.Delete(buildLocation + @"\bcdedit.exe");
+                File.Delete(FolderUtils.Local(buildLocation + @"\bcdedit.exe"));
             }
             catch (Exception ex)
             {
@@ -552,7 +552,7 @@ namespace OSHelperWizard
             }
             try
             {
-                File.Delete(workDir + @"\DeploymentFiles.cab");
+                File.Delete(FolderUtils.Local(workDir + @"\DeploymentFiles.cab"));
                 FolderUtils.DeleteDirectoryRecursive(buildLocation + @"\mount");
             }
             catch (Exception ex)
@@ -980,7 +980,7 @@ namespace OSHelperWizard
                 File.Copy(Path.Combine(location, @"winpe\mount\Windows\Boot\PXE\bootmgr.exe"), Path.Combine(bootPath, @"bootmgr.exe"), true);
                 File.Copy(Path.Combine(location, @"winpe\mount\Windows\Boot\PXE\pxeboot.n12"), Path.Combine(bootPath, @"pxeboot.n12"), true);
 
-                Directory.SetCurrentDirectory(elbefenLocation);
+                Directory.SetCurrentDirectory(FolderUtils.Local(elbefenLocation));
                 string transferCommand = "/copy_client \"";
                 // A trailing backslash is dropped, since "\"" right before the closing quote would
                 // escape it on the command line.
@@ -1044,7 +1044,7 @@ namespace OSHelperWizard
             try
             {
                 // Move, not copy; the loose boot.wim would be removed with gopath anyway.
-                File.Move(Path.Combine(location, @"winpe\media\sources\boot.wim"), Path.Combine(location, @"winpe.wim"));
+                File.Move(FolderUtils.Local(Path.Combine(location, @"winpe\media\sources\boot.wim")), Path.Combine(location, @"winpe.wim"));
             }
             catch (Exception ex)
             {

@@ -37,3 +37,51 @@ def find(program):
         if path:
             return path
     return None
+
+
+def option(args, name):
+    """The value of a "/name:value" argument, quotes removed; None when absent."""
+    for arg in args:
+        if arg.lower().startswith('/' + name.lower() + ':'):
+            return arg.split(':', 1)[1].strip('"')
+    return None
+
+
+# A Windows image (.wim) stands here as a tar archive of the image's files; mounting extracts it into a
+# folder, which records where it came from, and committing writes the folder back.
+MOUNTED = '.mounted-image'
+
+
+def mount(image, folder):
+    import tarfile
+    os.makedirs(folder, exist_ok=True)
+    with tarfile.open(image) as archive:
+        archive.extractall(folder)
+    with open(os.path.join(folder, MOUNTED), 'w') as f:
+        f.write(os.path.abspath(image))
+
+
+def unmount(folder, commit):
+    import tarfile
+    with open(os.path.join(folder, MOUNTED)) as f:
+        image = f.read()
+    os.remove(os.path.join(folder, MOUNTED))
+    if commit:
+        with tarfile.open(image, 'w') as archive:
+            for name in os.listdir(folder):
+                archive.add(os.path.join(folder, name), name)
+    shutil.rmtree(folder)
+    os.makedirs(folder)
+
+
+def add_drivers(source, image_folder):
+    """Copies the .inf drivers under source into the image's Windows/INF; returns how many."""
+    target = os.path.join(image_folder, 'Windows', 'INF')
+    os.makedirs(target, exist_ok=True)
+    count = 0
+    for folder, _, files in os.walk(source):
+        for name in files:
+            if name.lower().endswith('.inf'):
+                shutil.copy(os.path.join(folder, name), target)
+                count += 1
+    return count

@@ -166,7 +166,11 @@ namespace SuiteTests
 				Assert.Equal("/usr/bin/uftp -R " + Get<TrackBar>(form, "tbMaxSpeed").Value * 1024 + " -M 225.6.7.8 -p 1045 -I 127.0.0.1 " + image + " ", commandLine);
 
 				Get<CheckBox>(form, "cbStart").Checked = false;
-				Assert.True(uftp.WaitForExit(5000));
+				for (int i = 0; i < 100 && Process.GetProcessesByName("uftp").Any(); i++)
+				{
+					Pump(100);
+				}
+				Assert.Empty(Process.GetProcessesByName("uftp"));
 			}
 		}
 
