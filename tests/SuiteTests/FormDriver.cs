@@ -50,6 +50,15 @@ namespace SuiteTests
 			return shown;
 		}
 
+		/// <summary>Runs a program to its end; returns what it printed</summary>
+		public static string Run(string program, string arguments)
+		{
+			System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+			process.WaitForExit();
+			return output;
+		}
+
 		/// <summary>Lets the form handle what is queued</summary>
 		public static void Pump(int milliseconds = 200)
 		{

@@ -14,13 +14,6 @@ namespace SuiteTests
 {
 	public class ServersTests
 	{
-		private static string Run(string command, string arguments)
-		{
-			Process process = Process.Start(new ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-			process.WaitForExit();
-			return output;
-		}
 
 		private static void ChooseInterface(Form form, string name)
 		{

@@ -71,14 +71,6 @@ namespace SuiteTests
 			return Page<Label>(wizard, "pageFinish", "lblTitle").Text;
 		}
 
-		private static string Run(string program, string arguments)
-		{
-			Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-			process.WaitForExit();
-			return output;
-		}
-
 		/// <summary>The files of a boot image (a tar archive under the stand-ins)</summary>
 		private static string ImageEntries(string image)
 		{
