@@ -204,8 +204,8 @@ namespace OSHelperWizard
             // Create a sysprep directory if necessary
             try
             {
-                Directory.CreateDirectory("C:\\Sysprep");
-                Directory.CreateDirectory("C:\\Sysprep\\i386");
+                Directory.CreateDirectory(FolderUtils.Local("C:\\Sysprep"));
+                Directory.CreateDirectory(FolderUtils.Local("C:\\Sysprep\\i386"));
             }
             catch (System.IO.DirectoryNotFoundException e)
             {

@@ -199,6 +199,7 @@ namespace SuiteTests
 				Assert.Contains("ComputerName=LAB-01", inf);
 				Assert.Contains("[LicenseFilePrintData]", inf);
 				Assert.Contains("-quiet -mini -reseal -shutdown", File.ReadAllText("C:/Sysprep/Panther/setupact.log"));
+				Assert.True(Directory.Exists("C:/Sysprep/i386"));
 			});
 		}
 
