@@ -161,6 +161,47 @@ namespace SuiteTests
 			});
 		}
 
+		/// <summary>Next on an incomplete page shows its message and stays there</summary>
+		private static void Refused(Wizard wizard, string message)
+		{
+			FormPage page = Get<FormPage>(wizard, "pageAtual");
+			Assert.Equal(new[] { message }, Answering(DialogResult.OK, () => Call(wizard, "NextPage")));
+			Assert.Same(page, Get<FormPage>(wizard, "pageAtual"));
+		}
+
+		[Fact]
+		public void IncompletePagesAreRefusedWithTheirMessages()
+		{
+			RunWizard("rbWindowsPE", wizard =>
+			{
+				Next(wizard, "rbWinpeCD");
+				Page<TextBox>(wizard, "pageWindowsPeCdConfiguration", "tbIsoLocation").Text = "";
+				Refused(wizard, "This view has required fields, please fill them all.");
+				Call(wizard, "PreviousPage");
+				Next(wizard, "rbWinpeElbefen");
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass1").Text = "one";
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass2").Text = "two";
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbServerAddress").Text = "127.0.0.1:8080";
+				Refused(wizard, "The user and password fields are mandatory and passwords must match.");
+			});
+			RunWizard("rbSysprep", wizard =>
+			{
+				Next(wizard, "rbWinXP");
+				Page<TextBox>(wizard, "pageSysprepWinXP_01", "tbCabLocation").Text = Path.GetFullPath("D:/SUPPORT");
+				Refused(wizard, "This system needs file [filename] to continue.\r\nPlease re-install the client and continue");
+				Call(wizard, "PreviousPage");
+				Call(wizard, "PreviousPage");
+				Next(wizard);
+				Next(wizard, "rbWinSeven");
+				for (int page = 1; page <= 5; page++)
+				{
+					Next(wizard);
+				}
+				Page<TextBox>(wizard, "pageSysprepWinSeven_06", "tbAdminPass1").Text = "s3cret";
+				Refused(wizard, "Error, passwords mistmatch, please confirm password by typing in the confirmation field.");
+			});
+		}
+
 		[Fact]
 		public void Server2003AnswerFileIsWrittenIntoCSysprepFromEveryPageAndSysprepRuns()
 		{
