@@ -160,9 +160,10 @@ namespace ManageabilityStack
 							else
 							{
 								// The exit flags are checked again before sleeping so Dispose does
-								// not wait a full loop timeout when the queue is empty.
+								// not wait a full loop timeout when the queue is empty. The wait
+								// releases the queue lock, so WriteDataBlock can queue meanwhile.
 								if ((exitting == true) || (globalexit == true)) return;
-								Thread.Sleep(LOOP_TIMEOUT);
+								Monitor.Wait(PendingBlocks, LOOP_TIMEOUT);
 							}
 						}
 					}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace ManageabilityStack
+{
+    /// <summary>Helpers shared by the stack and the dialogs</summary>
+    public static class Utils
+    {
+        /// <summary>The text without control characters, for titles and labels</summary>
+        public static string FilterStr(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", "");
+        }
+
+        /// <summary>As FilterStr, with runs of white space made one space and the ends trimmed</summary>
+        public static string FilterStrEx(string text)
+        {
+            return text == null ? null : Regex.Replace(FilterStr(text), @"\s+", " ").Trim();
+        }
+
+        /// <summary>Tells the user that a file could not be read or written, and why</summary>
+        public static void FileErrorMessageBox(IWin32Window owner, Exception ex)
+        {
+            MessageBox.Show(owner, ex.Message, "File error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static byte[] SerializeBinary(object value)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, value);
+                return stream.ToArray();
+            }
+        }
+
+        public static object UnserializeBinary(byte[] data)
+        {
+            using (MemoryStream stream = new MemoryStream(data))
+            {
+                return new BinaryFormatter().Deserialize(stream);
+            }
+        }
+
+        /// <summary>Puts the value on the clipboard under its type's name</summary>
+        public static void SerializeToClipboard(object value, Type type)
+        {
+            Clipboard.SetData(type.FullName, SerializeBinary(value));
+        }
+
+        /// <summary>The value of that type on the clipboard; null when there is none</summary>
+        public static object UnSerializeFromClipboard(Type type)
+        {
+            byte[] data = Clipboard.GetData(type.FullName) as byte[];
+            if (data == null)
+            {
+                return null;
+            }
+            object value = UnserializeBinary(data);
+            return type.IsInstanceOfType(value) ? value : null;
+        }
+
+        public static string BytesToHex(byte[] data, int offset, int length)
+        {
+            StringBuilder hex = new StringBuilder(length * 2);
+            for (int i = offset; i < offset + length; i++)
+            {
+                hex.Append(data[i].ToString("X2"));
+            }
+            return hex.ToString();
+        }
+    }
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using AmtDevice;
+using ManageabilityStack;
+using Xunit;
+using static SuiteTests.FormDriver;
+
+namespace SuiteTests
+{
+	/// <summary>The stack's jobs through AmtSystem and the drivers, against the device stand-in on 127.0.0.1</summary>
+	public class ManageabilityStackTests : IDisposable
+	{
+		private const int HttpPort = 26992, RedirectionPort = 26994;
+		private readonly Device device = new Device("admin", "P@ssw0rd");
+
+		public ManageabilityStackTests()
+		{
+			device.Start(HttpPort, RedirectionPort);
+		}
+
+		public void Dispose()
+		{
+			device.Stop();
+		}
+
+		private static AmtSystem Connect(string password = "P@ssw0rd", AmtSystemObjState expected = AmtSystemObjState.CONNECTED)
+		{
+			AmtSystem system = new AmtSystem("127.0.0.1", "admin", password, false) { HttpPort = HttpPort, RedirectionPort = RedirectionPort };
+			List<AmtSystemObjState> states = new List<AmtSystemObjState>();
+			system.OnStateChanged += s => { lock (states) { states.Add(s.State); } };
+			system.Connect();
+			for (int i = 0; i < 100 && system.State == AmtSystemObjState.CONNECTING; i++)
+			{
+				Thread.Sleep(50);
+			}
+			Assert.Equal(expected, system.State);
+			Assert.Equal(new[] { AmtSystemObjState.CONNECTING, expected }, states.ToArray());
+			return system;
+		}
+
+		private static bool WaitFor(Func<bool> condition)
+		{
+			for (int i = 0; i < 100 && !condition(); i++)
+			{
+				Thread.Sleep(50);
+			}
+			return condition();
+		}
+
+		[Fact]
+		public void ConnectsAndReadsTheFirmwareAndPowerState()
+		{
+			using (AmtSystem system = Connect())
+			{
+				Assert.Equal(8, system.AmtRev);
+				Assert.Equal(8.1, system.CoreVersion);
+				Assert.False(system.IsMobile);
+				AmtRemoteControl.AmtPowerStates state;
+				bool battery, lockup;
+				Assert.Equal(AmtCallStatus.SUCCESS, system.Remote.GetSystemPowerStateEx(out state, out battery, out lockup));
+				Assert.Equal(AmtRemoteControl.AmtPowerStates.On, state);
+				Assert.True(system.Remote.GetBootCapabilities().ForceDiagnosticBoot);
+			}
+		}
+
+		[Fact]
+		public void PowerDownThenUpChangesWhatTheDeviceReports()
+		{
+			using (AmtSystem system = Connect())
+			{
+				Assert.Equal(AmtCallStatus.SUCCESS, system.Remote.PowerDown());
+				Assert.Equal("8", device.Get("CIM_AssociatedPowerManagementService", "PowerState"));
+				Assert.Equal(AmtCallStatus.SUCCESS, system.Remote.PowerUp());
+				Assert.Equal("2", device.Get("CIM_AssociatedPowerManagementService", "PowerState"));
+				Assert.Equal(AmtCallStatus.NOT_PERMITTED, system.Remote.PowerUp());
+			}
+		}
+
+		[Fact]
+		public void EnablesTheListenerAndTheSerialAndIdeInterfaces()
+		{
+			using (AmtSystem system = Connect())
+			{
+				Assert.False(system.SecurityAdmin.GetEnabledInterfaces().SerialOverLAN);
+				Assert.Equal(AmtCallStatus.SUCCESS, system.Redirection.SetRedirectionListenerState(true));
+				Assert.Equal(AmtCallStatus.SUCCESS, system.SecurityAdmin.SetEnabledInterfaces(new AmtSecurityAdmin.EnabledInterfaces { SerialOverLAN = true, IdeRedirection = true }));
+				AmtSecurityAdmin.EnabledInterfaces interfaces = system.SecurityAdmin.GetEnabledInterfaces();
+				Assert.True(interfaces.SerialOverLAN && interfaces.IdeRedirection);
+				Assert.Equal("true", device.Get("AMT_RedirectionService", "ListenerEnabled"));
+			}
+		}
+
+		private static AmtSystem ConnectRedirection()
+		{
+			AmtSystem system = Connect();
+			system.Redirection.SetRedirectionListenerState(true);
+			system.SecurityAdmin.SetEnabledInterfaces(new AmtSecurityAdmin.EnabledInterfaces { SerialOverLAN = true, IdeRedirection = true });
+			return system;
+		}
+
+		[Fact]
+		public void SerialSessionShowsTheConsoleEchoesTypingAndCarriesDataBlocks()
+		{
+			using (AmtSystem system = ConnectRedirection())
+			{
+				SerialHighDriver serial = new SerialHighDriver(system.RedirectorWrapper);
+				StringBuilder screen = new StringBuilder();
+				Dictionary<string, string> blocks = new Dictionary<string, string>();
+				serial.ProcessCharEvent += (s, c) => { lock (screen) { screen.Append((char)c); } };
+				serial.ProcessDataBlockEvent += (s, name, data) => { lock (blocks) { blocks[name] = data == null ? null : Encoding.UTF8.GetString(data); } };
+				try
+				{
+					Assert.Equal(AmtRedirectorWrapper.IMRResult.SUCCESS, serial.Start());
+					Assert.True(WaitFor(() => { lock (screen) { return screen.ToString().Contains("Managed PC console"); } }));
+					serial.Write("dir\r");
+					Assert.True(WaitFor(() => { lock (screen) { return screen.ToString().Contains("dir\r\n> "); } }));
+					serial.WriteDataBlock("INFO", new byte[0]);
+					serial.Ping();
+					Assert.True(WaitFor(() => { lock (blocks) { return blocks.ContainsKey("INFO") && blocks.ContainsKey("PONG"); } }));
+					Assert.Contains("Blocks=INFO,PLST", blocks["INFO"]);
+				}
+				finally
+				{
+					serial.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void SerialSessionIsRefusedWhileTheInterfaceIsOff()
+		{
+			using (AmtSystem system = Connect())
+			{
+				system.Redirection.SetRedirectionListenerState(true);
+				SerialHighDriver serial = new SerialHighDriver(system.RedirectorWrapper);
+				Assert.Equal(AmtRedirectorWrapper.IMRResult.IMR_RES_SESSION_REFUSED, serial.Start());
+				serial.Dispose();
+			}
+		}
+
+		[Fact]
+		public void OptInRefusesAWrongCodeAndGrantsTheShownOne()
+		{
+			using (AmtSystem system = Connect())
+			{
+				AmtUserConsent consent = system.UserConsent;
+				Assert.Equal(AmtUserConsent.OptInRequiredValues.All, consent.OptInRequired);
+				Assert.True(consent.StartOptIn());
+				Assert.Equal(AmtUserConsent.OptInStates.CodeEntered, consent.OptInState);
+				uint shown = uint.Parse(device.OptInCode);
+				Assert.False(consent.SendUserCode((shown + 1) % 1000000));
+				Assert.True(consent.SendUserCode(shown));
+				Assert.Equal(AmtUserConsent.OptInStates.KVMComplete, consent.OptInState);
+				Assert.True(consent.SwitchSpriteMonitor());
+				Assert.Equal("1", device.Get("IPS_ScreenSettingData", "DefaultScreen"));
+				Assert.True(consent.CancelOptIn());
+				Assert.Equal(AmtUserConsent.OptInStates.NotStarted, consent.OptInState);
+			}
+		}
+
+		[Fact]
+		public void BootFromTheRedirectedCdReadsTheImageAndTheCountersShowIt()
+		{
+			string image = Path.GetTempFileName();
+			File.WriteAllBytes(image, new byte[64 * 2048]);
+			using (AmtSystem system = ConnectRedirection())
+			{
+				Assert.Null(system.RedirectorWrapper.GetRedirectorStats());
+				Assert.Equal(AmtRedirectorWrapper.IMRResult.SUCCESS, system.RedirectorWrapper.StartIdeRedirect(null, image));
+				Thread.Sleep(200);
+				Assert.Equal(AmtCallStatus.SUCCESS, system.Remote.ResetToRedirectedMedia(true));
+				Assert.Equal(16 * 2048, device.IderBytesRead);
+				Assert.True(system.RedirectorWrapper.GetRedirectorStats().data_sent > 16 * 2048);
+				Assert.Equal("false", device.Get("AMT_BootSettingData", "UseIDER"));
+				system.RedirectorWrapper.StopIdeRedirect();
+			}
+		}
+
+		[Fact]
+		public void TcpRedirectionReachesAServerOfTheManagedSideAndRemovingTheMappingEndsIt()
+		{
+			TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+			server.Start();
+			new Thread(() =>
+			{
+				try
+				{
+					using (TcpClient peer = server.AcceptTcpClient())
+					{
+						byte[] buffer = new byte[5];
+						peer.GetStream().Read(buffer, 0, 5);
+						peer.GetStream().Write(Encoding.ASCII.GetBytes("pong:" + Encoding.ASCII.GetString(buffer)), 0, 10);
+						Thread.Sleep(500);
+					}
+				}
+				catch (SocketException)
+				{
+				}
+			}) { IsBackground = true }.Start();
+			using (AmtSystem system = ConnectRedirection())
+			{
+				SerialHighDriver serial = new SerialHighDriver(system.RedirectorWrapper);
+				TcpRedirector redirector = new TcpRedirector(serial, "26900:" + ((IPEndPoint)server.LocalEndpoint).Port);
+				try
+				{
+					Assert.Equal(AmtRedirectorWrapper.IMRResult.SUCCESS, serial.Start());
+					Assert.True(redirector.IsMapped(26900));
+					using (TcpClient client = new TcpClient("127.0.0.1", 26900))
+					{
+						client.GetStream().Write(Encoding.ASCII.GetBytes("hello"), 0, 5);
+						byte[] answer = new byte[10];
+						client.ReceiveTimeout = 5000;
+						int read = 0;
+						while (read < 10)
+						{
+							read += client.GetStream().Read(answer, read, 10 - read);
+						}
+						Assert.Equal("pong:hello", Encoding.ASCII.GetString(answer));
+					}
+					int connections, sent, received;
+					redirector.GetStats(out connections, out sent, out received);
+					Assert.Equal(new[] { 5, 10 }, new[] { sent, received });
+					Assert.Equal("26900:" + ((IPEndPoint)server.LocalEndpoint).Port, redirector.GetMappingString());
+					redirector.RemoteMapping(26900);
+					Assert.False(redirector.IsMapped(26900));
+					Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 26900));
+				}
+				finally
+				{
+					redirector.Dispose();
+					serial.Dispose();
+					server.Stop();
+				}
+			}
+		}
+
+		[Fact]
+		public void WrongPasswordEndsInTheErrorStateWithTheDevicesAnswerLogged()
+		{
+			using (AmtSystem system = Connect("wrong", AmtSystemObjState.ERROR))
+			{
+				Assert.Contains("Unauthorized: the user name or the password is wrong.", AmtDebugForm.GetLastEvents(5));
+			}
+		}
+
+		[Fact]
+		public void DeviceGoneEndsInTheErrorState()
+		{
+			device.Stop();
+			using (AmtSystem system = Connect(expected: AmtSystemObjState.ERROR))
+			{
+				Assert.Contains("Connection to 127.0.0.1 failed", AmtDebugForm.GetLastEvents(5));
+			}
+		}
+
+		[Fact]
+		public void EventLogWindowListsTheLoggedCalls()
+		{
+			using (AmtSystem system = Connect())
+			{
+				AmtDebugForm.ShowForm();
+				Pump();
+				Form form = Application.OpenForms.OfType<AmtDebugForm>().Single();
+				ListView events = Get<ListView>(form, "eventListView");
+				Assert.Contains(events.Items.Cast<ListViewItem>(), item => item.SubItems[2].Text == "Get CIM_SoftwareIdentity");
+				form.Close();
+			}
+		}
+	}
+}
