@@ -6,6 +6,7 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml;
+using Intel.Manageability.Cim;
 
 namespace ManageabilityStack
 {
@@ -97,7 +98,10 @@ namespace ManageabilityStack
                     XmlDocument answer = new XmlDocument();
                     answer.LoadXml(reader.ReadToEnd());
                     XmlElement result = (XmlElement)answer.GetElementsByTagName("Body", Soap)[0].FirstChild;
-                    AmtDebugForm.LogWebCall(url.ToString(), call, new object[] { body }, new object[] { result == null ? "" : result.OuterXml });
+                    Dictionary<string, string> properties = Properties(result);
+                    string instance;
+                    properties.TryGetValue("InstanceID", out instance);
+                    AmtDebugForm.LogWsManCall(this, call, new Response { Endpoint = instance == null ? new CimReference(resourceUri) : new CimReference(resourceUri, "InstanceID", instance), Body = result == null ? "" : result.OuterXml });
                     return result;
                 }
             }
@@ -137,6 +141,13 @@ namespace ManageabilityStack
             }
             return properties;
         }
+    }
+
+    /// <summary>What a call returned, as the event log shows it: the instance's reference and the answer</summary>
+    public class Response
+    {
+        public CimReference Endpoint;
+        public string Body;
     }
 
     /// <summary>A WS-Management call that failed: the device refused it, or could not be reached</summary>

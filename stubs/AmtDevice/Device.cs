@@ -6,10 +6,12 @@
 //   shows, and the screen that shows it;
 //   the redirection port --redir-port (16994), in the protocol of Redirection.cs: a serial-over-LAN console
 //   that echoes what is typed and answers the agent's data blocks (Agent.cs), and IDE redirection, which
-//   reads the redirected image while the PC boots from it.
+//   reads the redirected image while the PC boots from it;
+//   the same over TLS on --tls-http-port (16993) and --tls-redir-port (16995), with a certificate it makes.
 // It is not firmware: nothing is powered, booted or displayed.
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 
 namespace AmtDevice
@@ -25,12 +27,13 @@ namespace AmtDevice
 			}
 			if (!options.ContainsKey("user") || !options.ContainsKey("password"))
 			{
-				Console.Error.WriteLine("usage: AmtDevice --user <name> --password <password> [--http-port 16992] [--redir-port 16994]");
+				Console.Error.WriteLine("usage: AmtDevice --user <name> --password <password> [--http-port 16992] [--redir-port 16994] [--tls-http-port 16993] [--tls-redir-port 16995]");
 				return 1;
 			}
 			Device device = new Device(options["user"], options["password"]);
-			device.Start(Port(options, "http-port", 16992), Port(options, "redir-port", 16994));
-			Console.WriteLine("Device stand-in on 127.0.0.1: WS-Management {0}, redirection {1}", device.HttpPort, device.RedirectionPort);
+			device.Start(Port(options, "http-port", 16992), Port(options, "redir-port", 16994), Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995));
+			Console.WriteLine("Device stand-in on 127.0.0.1: WS-Management {0}, redirection {1}; over TLS {2} and {3}, certificate {4}",
+				device.HttpPort, device.RedirectionPort, Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995), device.Certificate.Thumbprint);
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
@@ -61,6 +64,10 @@ namespace AmtDevice
 
 		private WsmanServer wsman;
 		private RedirectionServer redirection;
+		private TlsRelay tlsHttp, tlsRedirection;
+
+		/// <summary>The certificate the TLS ports show</summary>
+		public X509Certificate2 Certificate { get; private set; }
 
 		public int HttpPort { get { return wsman.Port; } }
 		public int RedirectionPort { get { return redirection.Port; } }
@@ -99,16 +106,21 @@ namespace AmtDevice
 			return Classes[className][property];
 		}
 
-		public void Start(int httpPort, int redirectionPort)
+		public void Start(int httpPort, int redirectionPort, int tlsHttpPort, int tlsRedirectionPort)
 		{
+			Certificate = TlsRelay.Certificate;
 			wsman = new WsmanServer(this, httpPort);
 			redirection = new RedirectionServer(this, redirectionPort);
+			tlsHttp = new TlsRelay(Certificate, tlsHttpPort, httpPort);
+			tlsRedirection = new TlsRelay(Certificate, tlsRedirectionPort, redirectionPort);
 		}
 
 		public void Stop()
 		{
 			wsman.Stop();
 			redirection.Stop();
+			tlsHttp.Stop();
+			tlsRedirection.Stop();
 		}
 
 		/// <summary>A power change; a start or reset with IDE redirection set reads the redirected image</summary>

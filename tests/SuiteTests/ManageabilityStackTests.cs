@@ -17,12 +17,12 @@ namespace SuiteTests
 	/// <summary>The stack's jobs through AmtSystem and the drivers, against the device stand-in on 127.0.0.1</summary>
 	public class ManageabilityStackTests : IDisposable
 	{
-		private const int HttpPort = 26992, RedirectionPort = 26994;
+		private const int HttpPort = 26992, RedirectionPort = 26994, TlsHttpPort = 26993, TlsRedirectionPort = 26995;
 		private readonly Device device = new Device("admin", "P@ssw0rd");
 
 		public ManageabilityStackTests()
 		{
-			device.Start(HttpPort, RedirectionPort);
+			device.Start(HttpPort, RedirectionPort, TlsHttpPort, TlsRedirectionPort);
 		}
 
 		public void Dispose()
@@ -30,9 +30,9 @@ namespace SuiteTests
 			device.Stop();
 		}
 
-		private static AmtSystem Connect(string password = "P@ssw0rd", AmtSystemObjState expected = AmtSystemObjState.CONNECTED)
+		private static AmtSystem Connect(string password = "P@ssw0rd", AmtSystemObjState expected = AmtSystemObjState.CONNECTED, bool tls = false)
 		{
-			AmtSystem system = new AmtSystem("127.0.0.1", "admin", password, false) { HttpPort = HttpPort, RedirectionPort = RedirectionPort };
+			AmtSystem system = new AmtSystem("127.0.0.1", "admin", password, tls) { HttpPort = tls ? TlsHttpPort : HttpPort, RedirectionPort = tls ? TlsRedirectionPort : RedirectionPort };
 			List<AmtSystemObjState> states = new List<AmtSystemObjState>();
 			system.OnStateChanged += s => { lock (states) { states.Add(s.State); } };
 			system.Connect();
@@ -97,19 +97,22 @@ namespace SuiteTests
 			}
 		}
 
-		private static AmtSystem ConnectRedirection()
+		private static AmtSystem ConnectRedirection(bool tls = false)
 		{
-			AmtSystem system = Connect();
+			AmtSystem system = Connect(tls: tls);
 			system.Redirection.SetRedirectionListenerState(true);
 			system.SecurityAdmin.SetEnabledInterfaces(new AmtSecurityAdmin.EnabledInterfaces { SerialOverLAN = true, IdeRedirection = true });
 			return system;
 		}
 
-		[Fact]
-		public void SerialSessionShowsTheConsoleEchoesTypingAndCarriesDataBlocks()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void SerialSessionShowsTheConsoleEchoesTypingAndCarriesDataBlocks(bool tls)
 		{
-			using (AmtSystem system = ConnectRedirection())
+			using (AmtSystem system = ConnectRedirection(tls))
 			{
+				Assert.Equal(tls ? device.Certificate.Thumbprint : null, tls ? system.GetTlsCertificates()[0].Thumbprint : (object)system.GetTlsCertificates());
 				SerialHighDriver serial = new SerialHighDriver(system.RedirectorWrapper);
 				StringBuilder screen = new StringBuilder();
 				Dictionary<string, string> blocks = new Dictionary<string, string>();
@@ -269,7 +272,8 @@ namespace SuiteTests
 				Pump();
 				Form form = Application.OpenForms.OfType<AmtDebugForm>().Single();
 				ListView events = Get<ListView>(form, "eventListView");
-				Assert.Contains(events.Items.Cast<ListViewItem>(), item => item.SubItems[2].Text == "Get CIM_SoftwareIdentity");
+				ListViewItem identity = events.Items.Cast<ListViewItem>().First(item => item.SubItems[2].Text == "Get CIM_SoftwareIdentity");
+				Assert.Contains("Endpoint: Reference:AMT", ((AmtDebugForm.LogEventClass)identity.Tag).body);
 				form.Close();
 			}
 		}
