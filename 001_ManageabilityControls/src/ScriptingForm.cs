@@ -216,7 +216,7 @@ namespace ManageabilityControls
                 byte[] data = new byte[fs1.Length];
                 fs1.Read(data, 0, (int)fs1.Length);
                 fs1.Close();
-                string[] lines = Encoding.UTF8.GetString(data).Replace("\n", "").Split('\r');
+                string[] lines = Encoding.UTF8.GetString(data).Split('\r', '\n');
                 scriptingListView.Items.Clear();
                 changeRunIndex(-1);
                 foreach (string rawline in lines)
@@ -241,7 +241,7 @@ namespace ManageabilityControls
                         if ((args == null) || (args.Length == 0)) { args = new string[] { "", "" }; }
                         else if (args.Length == 1) { args = new string[] { args[0], "" }; }
                         if (string.Compare(command, ScriptCommands.ExitScript.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.ExitScript, null, null, int.MinValue, int.MinValue));
-                        if (string.Compare(command, ScriptCommands.IfOnScreen.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.IfOnScreen, args[0], null, int.MinValue, int.MinValue));
+                        if (string.Compare(command, ScriptCommands.IfOnScreen.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.IfOnScreen, args[0], args[1], int.MinValue, int.MinValue));
                         if (string.Compare(command, ScriptCommands.Jump.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.Jump, args[0], null, GetInArgValue(args[1]), int.MinValue));
                         if (string.Compare(command, ScriptCommands.Label.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.Label, args[0], null, int.MinValue, int.MinValue));
                         if (string.Compare(command, ScriptCommands.Message.ToString(), true) == 0) AddCommand(new ScriptCommand(ScriptCommands.Message, args[0], null, int.MinValue, int.MinValue));
@@ -287,7 +287,7 @@ namespace ManageabilityControls
                 else if (str[i] == '\\')
                 {
                     curStr = curStr + str[i];
-                    curStr = curStr + str[i + 1];
+                    if (i + 1 < str.Length) curStr = curStr + str[i + 1];
                     i++;
                 }
                 else if ((str[i] == ',') && (inquote == false))

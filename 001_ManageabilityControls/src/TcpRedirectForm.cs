@@ -104,6 +104,7 @@ namespace ManageabilityControls
             if (!int.TryParse(curItem.SubItems[0].Text, out localPort))
                 return;
             redirector.RemoteMapping(localPort);
+            UpdateData();
         }
 
         private void TcpRedirectForm_Load(object sender, EventArgs e)

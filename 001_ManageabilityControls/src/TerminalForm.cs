@@ -32,16 +32,16 @@ namespace ManageabilityControls
 
             // Setup terminal keyboard translation options
             string termType = Properties.Settings.Default.KeyTranslation;
-            // The same setting is read twice. An empty value means ANSI for the character-mode
-            // menu and Intel for the key-mapping menu, so only an exact "VT100" selects UTF-8
-            // emulation.
+            // The character mode and the key mapping are two settings. An empty value means ANSI
+            // for the character-mode menu and Intel for the key-mapping menu, so only an exact
+            // "VT100" selects UTF-8 emulation.
             if ((termType == null) || (termType.Length == 0)) termType = "ANSI";
             bool v100Code = termType.CompareTo("VT100") == 0;
             aNSIExtendedASCIIToolStripMenuItem.Checked = !v100Code;
             vT100UTF8ToolStripMenuItem.Checked = v100Code;
             terminalControl.UTF8TerminalEmulation = vT100UTF8ToolStripMenuItem.Checked;
 
-            termType = ManageabilityControls.Properties.Settings.Default.KeyTranslation;
+            termType = ManageabilityControls.Properties.Settings.Default.KeyMapping;
             if ((termType == null) || (termType.Length == 0)) termType = "Intel";
             // Only the exact strings Intel, Alternate and VT100+ check an item. Any other value
             // leaves all three unchecked.
@@ -101,7 +101,10 @@ namespace ManageabilityControls
             // first.
             for (char drive = 'A'; drive <= 'Z'; drive++)
             {
-                DriveInfo driveInfo = new DriveInfo(drive.ToString());
+                // Letters the machine lacks are skipped; where there are no drive letters, none are.
+                DriveInfo driveInfo;
+                try { driveInfo = new DriveInfo(drive.ToString()); }
+                catch (ArgumentException) { continue; }
                 if (driveInfo.DriveType == DriveType.Removable)
                 {
                     if ((drive == 'A') || (drive == 'B'))
@@ -218,6 +221,9 @@ namespace ManageabilityControls
             }
 
             terminalAutoSizeControl.Font = ManageabilityControls.Properties.Settings.Default.TerminalFont;
+
+            // The SOL relay gives its clients the terminal's output and sends their keys.
+            if (RelayPort != 0) StartRelay();
         }
 
         /// <summary>

@@ -37,11 +37,19 @@ namespace ManageabilityStack
             }
         }
 
+        /// <summary>The object serialized in the data; null when the data holds none</summary>
         public static object UnserializeBinary(byte[] data)
         {
             using (MemoryStream stream = new MemoryStream(data))
             {
-                return new BinaryFormatter().Deserialize(stream);
+                try
+                {
+                    return new BinaryFormatter().Deserialize(stream);
+                }
+                catch (System.Runtime.Serialization.SerializationException)
+                {
+                    return null;
+                }
             }
         }
 

@@ -59,6 +59,8 @@ namespace AmtDevice
 
 		/// <summary>Bytes read from the redirected image by IDE redirection</summary>
 		public long IderBytesRead;
+		/// <summary>What the PC booted to at its last power-up or reset</summary>
+		public string LastBoot;
 
 		public readonly List<string> Processes = new List<string> { "4\tSystem", "412\tsmss.exe", "688\twinlogon.exe", "1032\texplorer.exe", "1480\tnotepad.exe" };
 
@@ -151,8 +153,9 @@ namespace AmtDevice
 						return 36;
 				}
 				Set("CIM_AssociatedPowerManagementService", "PowerState", "2");
-			Set("CIM_PowerManagementService", "Name", "Power Management Service");
-				Console.WriteLine("Power: {0}", requested == 2 ? "on" : "reset");
+				LastBoot = Get("AMT_BootSettingData", "BIOSSetup") == "true" ? "BIOS setup" : Get("AMT_BootSettingData", "ForceDiagnosticBoot") == "true" ? "diagnostics"
+					: Get("AMT_BootSettingData", "UseIDER") == "true" ? "redirected media" : "disk";
+				Console.WriteLine("Power: {0}, boot to {1}", requested == 2 ? "on" : "reset", LastBoot);
 				if (Get("AMT_BootSettingData", "UseIDER") == "true")
 				{
 					redirection.BootFromRedirectedMedia(Get("AMT_BootSettingData", "IDERBootDevice") == "1");

@@ -59,6 +59,19 @@ namespace SuiteTests
 			return output;
 		}
 
+		/// <summary>Reads the given number of bytes from a connection, waiting at most 5 s for each part</summary>
+		public static byte[] Receive(System.Net.Sockets.TcpClient client, int count)
+		{
+			byte[] buffer = new byte[count];
+			client.ReceiveTimeout = 5000;
+			int read = 0;
+			while (read < count)
+			{
+				read += client.GetStream().Read(buffer, read, count - read);
+			}
+			return buffer;
+		}
+
 		/// <summary>Lets the form handle what is queued</summary>
 		public static void Pump(int milliseconds = 200)
 		{

@@ -218,14 +218,7 @@ namespace SuiteTests
 					using (TcpClient client = new TcpClient("127.0.0.1", 26900))
 					{
 						client.GetStream().Write(Encoding.ASCII.GetBytes("hello"), 0, 5);
-						byte[] answer = new byte[10];
-						client.ReceiveTimeout = 5000;
-						int read = 0;
-						while (read < 10)
-						{
-							read += client.GetStream().Read(answer, read, 10 - read);
-						}
-						Assert.Equal("pong:hello", Encoding.ASCII.GetString(answer));
+						Assert.Equal("pong:hello", Encoding.ASCII.GetString(Receive(client, 10)));
 					}
 					int connections, sent, received;
 					redirector.GetStats(out connections, out sent, out received);
