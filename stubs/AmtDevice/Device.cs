@@ -27,13 +27,13 @@ namespace AmtDevice
 			}
 			if (!options.ContainsKey("user") || !options.ContainsKey("password"))
 			{
-				Console.Error.WriteLine("usage: AmtDevice --user <name> --password <password> [--http-port 16992] [--redir-port 16994] [--tls-http-port 16993] [--tls-redir-port 16995]");
+				Console.Error.WriteLine("usage: AmtDevice --user <name> --password <password> [--http-port 16992] [--redir-port 16994] [--tls-http-port 16993] [--tls-redir-port 16995] [--rfb-port 5900]");
 				return 1;
 			}
 			Device device = new Device(options["user"], options["password"]);
-			device.Start(Port(options, "http-port", 16992), Port(options, "redir-port", 16994), Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995));
-			Console.WriteLine("Device stand-in on 127.0.0.1: WS-Management {0}, redirection {1}; over TLS {2} and {3}, certificate {4}",
-				device.HttpPort, device.RedirectionPort, Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995), device.Certificate.Thumbprint);
+			device.Start(Port(options, "http-port", 16992), Port(options, "redir-port", 16994), Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995), Port(options, "rfb-port", 5900));
+			Console.WriteLine("Device stand-in on 127.0.0.1: WS-Management {0}, redirection {1}; over TLS {2} and {3}, certificate {4}; RFB {5}",
+				device.HttpPort, device.RedirectionPort, Port(options, "tls-http-port", 16993), Port(options, "tls-redir-port", 16995), device.Certificate.Thumbprint, Port(options, "rfb-port", 5900));
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
@@ -59,6 +59,8 @@ namespace AmtDevice
 
 		/// <summary>Bytes read from the redirected image by IDE redirection</summary>
 		public long IderBytesRead;
+		/// <summary>The keys and pointer buttons that KVM viewers sent, in order</summary>
+		public readonly List<string> KvmEvents = new List<string>();
 		/// <summary>What the PC booted to at its last power-up or reset</summary>
 		public string LastBoot;
 
@@ -67,6 +69,7 @@ namespace AmtDevice
 		private WsmanServer wsman;
 		private RedirectionServer redirection;
 		private TlsRelay tlsHttp, tlsRedirection;
+		private RfbServer rfb;
 
 		/// <summary>The certificate the TLS ports show</summary>
 		public X509Certificate2 Certificate { get; private set; }
@@ -88,6 +91,14 @@ namespace AmtDevice
 			Set("IPS_OptInService", "OptInRequired", "4294967295", "OptInState", "0", "CanModifyOptInPolicy", "true");
 			Set("IPS_ScreenSettingData", "DefaultScreen", "0", "ScreenCount", "2");
 			Set("AMT_WiFiPortConfigurationService", "LinkPreference", "2", "WirelessEnabled", "true");
+			Set("CIM_AssociatedPowerManagementService", "ServiceProvided", "EPR:CIM_PowerManagementService");
+			Set("CIM_ComputerSystem", "Name", "ManagedSystem");
+			Set("CIM_BootConfigSetting", "InstanceID", "Intel(r) AMT: Boot Configuration 0");
+			Set("CIM_BootService", "Name", "Intel(r) AMT Boot Service");
+			Set("CIM_BootSourceSetting", "InstanceID", "Intel(r) AMT: Force Hard-drive Boot");
+			Set("IPS_SecIOService", "Name", "SecIO");
+			Set("CIM_KVMRedirectionSAP", "Name", "KVM Redirection Service Access Point", "EnabledState", "2");
+			Set("IPS_KVMRedirectionSettingData", "Is5900PortEnabled", "true", "OptInPolicy", "true", "OptInPolicyTimeout", "300", "SessionTimeout", "10", "RFBPassword", "P@ssw0rd");
 		}
 
 		public void Set(string className, params string[] values)
@@ -108,9 +119,11 @@ namespace AmtDevice
 			return Classes[className][property];
 		}
 
-		public void Start(int httpPort, int redirectionPort, int tlsHttpPort, int tlsRedirectionPort)
+		/// <summary>Starts the servers; the RFB desktop only with a port for it</summary>
+		public void Start(int httpPort, int redirectionPort, int tlsHttpPort, int tlsRedirectionPort, int rfbPort = 0)
 		{
 			Certificate = TlsRelay.Certificate;
+			rfb = rfbPort == 0 ? null : new RfbServer(this, rfbPort);
 			wsman = new WsmanServer(this, httpPort);
 			redirection = new RedirectionServer(this, redirectionPort);
 			tlsHttp = new TlsRelay(Certificate, tlsHttpPort, httpPort);
@@ -123,6 +136,10 @@ namespace AmtDevice
 			redirection.Stop();
 			tlsHttp.Stop();
 			tlsRedirection.Stop();
+			if (rfb != null)
+			{
+				rfb.Stop();
+			}
 		}
 
 		/// <summary>A power change; a start or reset with IDE redirection set reads the redirected image</summary>

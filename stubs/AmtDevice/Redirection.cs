@@ -1,6 +1,7 @@
 // Part of the device stand-in (stubs/AmtDevice): the redirection port. Its protocol, which 002's
 // AmtRedirectorWrapper speaks, has little-endian messages that each start with a type byte:
 //   0x10 0 0 0 <"SOL "|"IDER"|"KVMR">   start a session        0x11 <status> 0 0 <type>   its reply
+//   (after the login, a KVMR session carries RFB, as RfbServer serves it)
 //   0x13 0 0 0 1 <uint32 n> <n bytes: user length, user, password length, password>
 //                                        authenticate           0x14 <status> 0 0         its reply
 //   0x20 0 0 0  start serial-over-LAN    0x21 <status> 0 0
@@ -31,7 +32,7 @@ namespace AmtDevice
 			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			new Thread(Accept) { IsBackground = true, Name = "Redirection" }.Start();
+			new Thread(() => Accept(listener, Session)) { IsBackground = true, Name = "Redirection" }.Start();
 		}
 
 		public void Stop()
@@ -39,7 +40,8 @@ namespace AmtDevice
 			listener.Stop();
 		}
 
-		private void Accept()
+		/// <summary>Serves each client of the listener on its own thread, until the listener stops</summary>
+		public static void Accept(TcpListener listener, Action<TcpClient> session)
 		{
 			while (true)
 			{
@@ -52,7 +54,7 @@ namespace AmtDevice
 				{
 					return;
 				}
-				new Thread(() => Session(client)) { IsBackground = true }.Start();
+				new Thread(() => session(client)) { IsBackground = true }.Start();
 			}
 		}
 
@@ -85,7 +87,7 @@ namespace AmtDevice
 					{
 						int interfaces = int.Parse(device.Get("AMT_RedirectionService", "EnabledState"));
 						enabled = start[0] == 0x10 && device.Get("AMT_RedirectionService", "ListenerEnabled") == "true"
-							&& ((type == "SOL " && (interfaces & 2) != 0) || (type == "IDER" && (interfaces & 1) != 0));
+							&& ((type == "SOL " && (interfaces & 2) != 0) || (type == "IDER" && (interfaces & 1) != 0) || (type == "KVMR" && device.Get("CIM_KVMRedirectionSAP", "EnabledState") == "2"));
 					}
 					stream.Write(new byte[] { 0x11, (byte)(enabled ? 0 : 1), 0, 0 }, 0, 4);
 					stream.Write(start, 4, 4);
@@ -107,6 +109,10 @@ namespace AmtDevice
 					if (type == "SOL ")
 					{
 						SerialOverLan(stream);
+					}
+					else if (type == "KVMR")
+					{
+						RfbServer.Serve(device, stream);
 					}
 					else
 					{

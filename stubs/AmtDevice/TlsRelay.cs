@@ -24,7 +24,7 @@ namespace AmtDevice
 			this.plainPort = plainPort;
 			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
-			new Thread(Accept) { IsBackground = true, Name = "TLS " + port }.Start();
+			new Thread(() => RedirectionServer.Accept(listener, Relay)) { IsBackground = true, Name = "TLS " + port }.Start();
 		}
 
 		public void Stop()
@@ -56,23 +56,6 @@ namespace AmtDevice
 			{
 				process.StandardError.ReadToEnd();
 				process.WaitForExit();
-			}
-		}
-
-		private void Accept()
-		{
-			while (true)
-			{
-				TcpClient client;
-				try
-				{
-					client = listener.AcceptTcpClient();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				new Thread(() => Relay(client)) { IsBackground = true }.Start();
 			}
 		}
 

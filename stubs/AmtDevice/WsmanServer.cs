@@ -1,5 +1,6 @@
 // Part of the device stand-in (stubs/AmtDevice): WS-Management over HTTP with Digest authentication,
-// answering Get, Put and the methods the project's client calls on the device's classes.
+// answering Get, Put, Enumerate (every item in the answer) and the methods the project's clients call on the
+// device's classes. A class has one instance; selectors are not looked at.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,8 @@ namespace AmtDevice
 		public const string Wsman = "http://schemas.dmtf.org/wbem/wsman/1/wsman.xsd";
 		public const string ActionGet = "http://schemas.xmlsoap.org/ws/2004/09/transfer/Get";
 		public const string ActionPut = "http://schemas.xmlsoap.org/ws/2004/09/transfer/Put";
+		public const string Enumeration = "http://schemas.xmlsoap.org/ws/2004/09/enumeration";
+		public const string ActionEnumerate = Enumeration + "/Enumerate";
 		private const string Realm = "Digest:AmtDevice";
 
 		private readonly Device device;
@@ -111,6 +114,10 @@ namespace AmtDevice
 					}
 					output = Instance(resource, className);
 				}
+				else if (action == ActionEnumerate)
+				{
+					output = String.Format("<n:EnumerateResponse xmlns:n=\"{0}\"><n:EnumerationContext>0</n:EnumerationContext><w:Items>{1}</w:Items><w:EndOfSequence/></n:EnumerateResponse>", Enumeration, Instance(resource, className));
+				}
 				else if (action.StartsWith(resource + "/"))
 				{
 					string method = action.Substring(resource.Length + 1);
@@ -158,6 +165,20 @@ namespace AmtDevice
 					device.OptInCode = null;
 					device.Set(className, "OptInState", "3");
 					return 0;
+				case "CIM_BootConfigSetting.ChangeBootOrder":
+				case "CIM_BootService.SetBootConfigRole":
+					return 0;
+				case "CIM_KVMRedirectionSAP.RequestStateChange":
+					if (!new[] { "2", "3", "6" }.Contains(arguments["RequestedState"]))
+					{
+						return 36;
+					}
+					device.Set(className, "EnabledState", arguments["RequestedState"]);
+					return 0;
+				case "AMT_WiFiPortConfigurationService.SetLinkPreference":
+					device.Set(className, "LinkPreference", arguments["LinkPreference"]);
+					Console.WriteLine("Wireless link preference: {0}", arguments["LinkPreference"] == "1" ? "ME" : "host");
+					return 0;
 				case "IPS_OptInService.CancelOptIn":
 					device.OptInCode = null;
 					device.Set(className, "OptInState", "0");
@@ -171,7 +192,11 @@ namespace AmtDevice
 			StringBuilder xml = new StringBuilder(String.Format("<p:{0} xmlns:p=\"{1}\">", className, resource));
 			foreach (KeyValuePair<string, string> property in device.Classes[className])
 			{
-				xml.AppendFormat("<p:{0}>{1}</p:{0}>", property.Key, SecurityElement(property.Value));
+				// "EPR:Class" is a reference to the device's instance of that class
+				string value = property.Value.StartsWith("EPR:")
+					? String.Format("<a:Address>{0}</a:Address><a:ReferenceParameters><w:ResourceURI>http://schemas.dmtf.org/wbem/wscim/1/cim-schema/2/{1}</w:ResourceURI></a:ReferenceParameters>", Addressing + "/role/anonymous", property.Value.Substring(4))
+					: SecurityElement(property.Value);
+				xml.AppendFormat("<p:{0}>{1}</p:{0}>", property.Key, value);
 			}
 			return xml.Append(String.Format("</p:{0}>", className)).ToString();
 		}

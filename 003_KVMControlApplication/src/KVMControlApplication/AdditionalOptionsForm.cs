@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Intel.Manageability.KVM.Configuration;
+using Intel.Manageability.KVM;
+using static Intel.Manageability.KVM.Configuration;
 using System.Runtime.Remoting.Messaging;
 
 namespace KVMControlApplication
@@ -65,9 +66,9 @@ namespace KVMControlApplication
             this.amT_RadioButtonDefaultUserScreen.Enabled = this.amT_RadioButtonExternalScreen.Enabled = this.amT_RadioButtonExternalScreen2.Enabled = _validVal;
             if (_validVal)
             {
-                // Core versions below "8.0" cannot show a third screen, so that radio button is
+                // Core versions below 8.0 cannot show a third screen, so that radio button is
                 // disabled and carries an error icon; from 8.0 up the icon is cleared.
-                if (WsmanOperation.GetInstance().GetCoreVersion().CompareTo("8.0") < 0)
+                if (new Version(WsmanOperation.GetInstance().GetCoreVersion()) < new Version(8, 0))
                 {
                     this.amT_RadioButtonExternalScreen2.Enabled = false;
                     // A padding of -3 draws the error icon overlapping the radio button's right
@@ -79,7 +80,7 @@ namespace KVMControlApplication
                 {
                     this.errorProvider1.SetError(this.amT_RadioButtonExternalScreen2, string.Empty);
                 }
-                this.amT_RadioButtonDefaultUserScreen.Checked = visibleScreen == VISIBLE_SCREEN.VISIBLE_SCREEN_DEFAULT_USER_SCREEN;
+                this.amT_RadioButtonDefaultUserScreen.Checked = visibleScreen == VISIBLE_SCREEN.VISIBLE_SCREEN_DEFAULT_SCREEN;
                 this.amT_RadioButtonExternalScreen.Checked = visibleScreen == VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN;
                 this.amT_RadioButtonExternalScreen2.Checked = visibleScreen == VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN2;
             }
@@ -269,7 +270,7 @@ namespace KVMControlApplication
             if (_kvmSettings.optInPolicyEnable) _kvmSettings.optInPolicyTimeout = (uint)this.numericUpDownOptInTimeout.Value;
             _kvmSettings.rfbPassword = this.textBoxRFBPassword.Text;
             // If no button is checked, this falls through to the third screen.
-            _kvmSettings.visibleScreen = (this.amT_RadioButtonDefaultUserScreen.Checked) ? VISIBLE_SCREEN.VISIBLE_SCREEN_DEFAULT_USER_SCREEN : (this.amT_RadioButtonExternalScreen.Checked) ? VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN : VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN2;
+            _kvmSettings.visibleScreen = (this.amT_RadioButtonDefaultUserScreen.Checked) ? VISIBLE_SCREEN.VISIBLE_SCREEN_DEFAULT_SCREEN : (this.amT_RadioButtonExternalScreen.Checked) ? VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN : VISIBLE_SCREEN.VISIBLE_SCREEN_EXTERNAL_SCREEN2;
             // The designer limits of 0 to 255 and 10 to 4095 keep both casts to uint in range.
             _kvmSettings.tcpSessionTimeout = (uint)this.numericUpDownTCPSessionTimeout.Value;
             return _kvmSettings;

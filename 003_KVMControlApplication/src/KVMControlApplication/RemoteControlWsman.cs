@@ -1,5 +1,6 @@
 using Intel.Management.Wsman;
-using Intel.Manageability.KVM.Configuration;
+using Intel.Manageability.KVM;
+using static Intel.Manageability.KVM.Configuration;
 
 namespace KVMControlApplication
 {
@@ -118,9 +119,8 @@ namespace KVMControlApplication
             string sCoreVersion = WsmanOperation.GetInstance().GetCoreVersion();
             if (exist_EPR)
             {
-                // Ordinal string compare on the version: "5.0" sorts before "5.1", but "10.0" also
-                // does, because the compare is character by character.
-                if ((sCoreVersion.ToString()).CompareTo("5.1") < 0)
+                // Versions compare by their numbers: "5.0" is before "5.1", "10.0" after it.
+                if (new System.Version(sCoreVersion) < new System.Version(5, 1))
                 {
                     // Below that version the parameter name is sent in lowercase; from it onward,
                     // capitalised.

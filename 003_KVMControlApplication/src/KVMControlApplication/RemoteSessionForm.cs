@@ -349,7 +349,13 @@ namespace KVMControlApplication
             // Each Start adds this handler and Stop removes one. Delegate removal matches on
             // target and method, so the new delegate in Stop removes this one.
             KVMLibSDK.OnStatusCallback += new KVMLibSDK.StatusCallback(KVMLibSDK_OnStatusCallback);
-            this.StartViewer();
+            if (this.StartViewer() != 0)
+            {
+                // The tunnel did not start: the handler comes off again and the error shows.
+                KVMLibSDK.OnStatusCallback -= new KVMLibSDK.StatusCallback(KVMLibSDK_OnStatusCallback);
+                this.ChangedState(KVM_VIEWER_STATES.KVM_VIEWER_CONNECTING, VNCViewerStatus.ccReady, string.Empty);
+                this.ChangedState(KVM_VIEWER_STATES.KVM_VIEWER_READY, VNCViewerStatus.ccNotReached, string.Empty);
+            }
         }
 
         void KVMLibSDK_OnStatusCallback(string statusReason)
@@ -394,9 +400,9 @@ namespace KVMControlApplication
 
                 // start redirection library
                 ushort localport = 0;
-                error_code = (int)KVMLibSDK.KVMStart(out localport);
-                // A failed KVMStart returns before CONNECTING is recorded. Start ignores this
-                // return value, so no connect-error box follows.
+                error_code = (int)KVMLibSDK.KVMStart(ref localport);
+                // A failed KVMStart returns before CONNECTING is recorded; Start then shows the
+                // connect error.
                 if (error_code != 0)
                 {
                     return error_code;
@@ -404,7 +410,7 @@ namespace KVMControlApplication
 
                 _viewerPanel.Connect(IPAddress.Loopback.ToString() + ":" + localport);
             }
-            else if (KVM_PORT_MODE.KVM_PORT_MODE_STANDART == Configuration.GetInstance().Basic.PortMode)
+            else if (KVM_PORT_MODE.KVM_PORT_MODE_DEFAULT == Configuration.GetInstance().Basic.PortMode)
             {                
                 // Through CIRA the viewer reaches the host over the configured SOCKS proxy.
                 // Otherwise it connects directly to AmtHost with no proxy.
@@ -904,7 +910,7 @@ namespace KVMControlApplication
             if((item = sender as ToolStripMenuItem) != null)
                 EnableDisableToolStripMenuItem(item, false);
 
-            del.BeginInvoke(out msg, endInvokeVisibleScreen, new object[] { item });
+            del.BeginInvoke(ref msg, endInvokeVisibleScreen, new object[] { item });
         }
 
         /// <summary>
@@ -917,7 +923,7 @@ namespace KVMControlApplication
             AsyncResult res = (AsyncResult)result;
             WsmanOperation.InvokeChangeDefaultScreen_D del = (WsmanOperation.InvokeChangeDefaultScreen_D)res.AsyncDelegate;
             string errorDescription = string.Empty;
-            int errorCode = del.EndInvoke(out errorDescription, result);
+            int errorCode = del.EndInvoke(ref errorDescription, result);
             string titleMessageBox = EnumObject<VISIBLE_SCREEN>.GetEnumName();
             string operationResultString = (errorCode == 0 ? MSG_SUCCESS : MSG_FAILURE);
             string operationMsgBox = "Changed " + titleMessageBox + operationResultString;
@@ -1149,8 +1155,8 @@ namespace KVMControlApplication
 
             // verifica estado de energia da máquina
             string errorDescription = string.Empty;
-            RemoteControlWsman.PowerState powerState = WsmanOperation.GetSystemPowerState(out errorDescription);
-            if (powerState == RemoteControlWsman.PowerState.Error)
+            RemoteControlWsman.PowerState powerState = WsmanOperation.GetSystemPowerState(ref errorDescription);
+            if (powerState == RemoteControlWsman.PowerState.Unknown)
             {
                 MessageBox.Show(this, errorDescription, CAPTION_MSGBOX_CREDENTIALS_NEEDED, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -1194,7 +1200,7 @@ namespace KVMControlApplication
             // The menu item stays disabled until endInvokeRCO re-enables it, so the same operation
             // cannot overlap. The state array must hold the operation first and the item second,
             // because endInvokeRCO reads it in that order.
-            del.BeginInvoke(powerOP, out errorDescription, endInvokeRCO, new object[] { powerOP, item });
+            del.BeginInvoke(powerOP, ref errorDescription, endInvokeRCO, new object[] { powerOP, item });
         }    
             
         private delegate void EnableDisableToolStripMenuItem_d(ToolStripMenuItem item, bool enable);
@@ -1219,7 +1225,7 @@ namespace KVMControlApplication
             AsyncResult res = (AsyncResult)result;
             WsmanOperation.InvokeRemoteControl_D del = (WsmanOperation.InvokeRemoteControl_D)res.AsyncDelegate;
             string errorDescription = string.Empty;
-            int errorCode = del.EndInvoke(out errorDescription, result);
+            int errorCode = del.EndInvoke(ref errorDescription, result);
             string titleMessageBox = EnumObject<REMOTE_CONTROL_OPERATION>.GetEnumName();
             string operationResultString = new EnumObject<REMOTE_CONTROL_OPERATION>(rcoEnum).ToString() + (errorCode == 0 ? MSG_SUCCESS : MSG_FAILURE);
             ToolStripMenuItem item;

@@ -1,7 +1,8 @@
 using System;
 using System.Linq;
 using Intel.Management.Wsman;
-using Intel.Manageability.KVM.Configuration;
+using Intel.Manageability.KVM;
+using static Intel.Manageability.KVM.Configuration;
 using System.Windows.Forms;
 
 namespace KVMControlApplication
@@ -154,9 +155,9 @@ namespace KVMControlApplication
             if (numberOScreens.IsNull)
             {
                 // When the service leaves NumberOfScreens null, the count is inferred from the
-                // firmware version: below "8.0" gives 2, otherwise 3. CompareTo is an ordinal
-                // string comparison, so for example "10.0" sorts before "8.0".
-                if (GetCoreVersion().CompareTo("8.0") < 0)
+                // firmware version: below 8.0 gives 2, otherwise 3, comparing the version's
+                // numbers, so "10.0" counts as above "8.0".
+                if (new Version(GetCoreVersion()) < new Version(8, 0))
                     return 2;
                 else
                     return 3;
@@ -288,9 +289,10 @@ namespace KVMControlApplication
             try
             {
                 ret = KVMWsman.SetCapabilities(capabilitiesIN);
-                // The return value comes from enabling the KVM ports, replacing the result of
-                // SetCapabilities on the line above.
-                ret = (int)KVMWsman.EnableKVMPorts(capabilitiesIN.kvmState);
+                // The KVM ports are enabled only after the settings were written, and either
+                // failure is the result.
+                if (ret == 0)
+                    ret = (int)KVMWsman.EnableKVMPorts(capabilitiesIN.kvmState);
             }
             catch (WsmanConnectionException ex)
             {
@@ -304,10 +306,9 @@ namespace KVMControlApplication
                 err = ex.Message;
             }
 
-            // After any outcome that left err empty, including success, err holds a hint to check
-            // that KVM is enabled in the firmware setup, so callers should rely on ret rather than
-            // an empty err.
-            if (string.IsNullOrEmpty(err))
+            // A failure that left err empty gets a hint to check that KVM is enabled in the
+            // firmware setup.
+            if (ret != 0 && string.IsNullOrEmpty(err))
             {
                 err = "Make sure that KVM is enabled in the MEBX";
             }

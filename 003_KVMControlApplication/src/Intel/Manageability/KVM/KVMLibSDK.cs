@@ -1,8 +1,6 @@
-using HLAPI;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Intel.Manageability.Scripting.Core.DataAccess;
 using System.Windows.Forms;
 
 namespace Intel.Manageability.KVM
