@@ -9,6 +9,7 @@
  * as a TLS failure. Certificates are kept, not used.
  */
 #include <arpa/inet.h>
+#include <errno.h>
 #include <netdb.h>
 #include <netinet/in.h>
 #include <poll.h>
@@ -69,6 +70,8 @@ static int write_all(int fd, const void *data, size_t size)
 	const char *p = data;
 	while (size > 0) {
 		ssize_t n = send(fd, p, size, MSG_NOSIGNAL);
+		if (n < 0 && errno == EINTR)
+			continue;
 		if (n <= 0)
 			return -1;
 		p += n;
@@ -82,6 +85,8 @@ static int read_all(int fd, void *data, size_t size)
 	char *p = data;
 	while (size > 0) {
 		ssize_t n = recv(fd, p, size, 0);
+		if (n < 0 && errno == EINTR)
+			continue;
 		if (n <= 0)
 			return -1;
 		p += n;
@@ -166,11 +171,17 @@ static void relay(int a, int b)
 	char buffer[16384];
 	struct pollfd fds[2] = { { a, POLLIN, 0 }, { b, POLLIN, 0 } };
 	for (;;) {
-		if (poll(fds, 2, -1) < 0)
+		/* The program's runtime stops and resumes threads with signals: an interrupted wait goes on */
+		if (poll(fds, 2, -1) < 0) {
+			if (errno == EINTR)
+				continue;
 			return;
+		}
 		for (int i = 0; i < 2; i++) {
 			if (fds[i].revents & (POLLIN | POLLHUP | POLLERR)) {
 				ssize_t n = recv(fds[i].fd, buffer, sizeof buffer, 0);
+				if (n < 0 && errno == EINTR)
+					continue;
 				if (n <= 0 || write_all(fds[1 - i].fd, buffer, n))
 					return;
 			}
@@ -217,6 +228,8 @@ static void *accept_loop(void *arg)
 	for (;;) {
 		pthread_t thread;
 		int viewer = accept(fd, NULL, NULL);
+		if (viewer < 0 && errno == EINTR)
+			continue;
 		if (viewer < 0)
 			return NULL;
 		if (pthread_create(&thread, NULL, session, (void *)(intptr_t)viewer) == 0)

@@ -384,7 +384,8 @@ namespace RealVNC.VNCViewerControl
                     desktop.UnlockBits(bits);
                 }
             }
-            BeginInvoke(new MethodInvoker(Invalidate));
+            // A control not shown yet paints the desktop when it shows
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(Invalidate));
         }
 
         protected override void OnPaint(PaintEventArgs e)

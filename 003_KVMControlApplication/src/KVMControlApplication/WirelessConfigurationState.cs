@@ -32,6 +32,9 @@ namespace KVMControlApplication
         {
             WirelessControl.GetInstance().ConnectionStateChanged += new EventHandler<ConnectionStateEventArgs>(WirelessControl_ConnectionStateChanged);
             WirelessControl.GetInstance().PreferenceChanged += new EventHandler<PreferenceChangeEventArgs>(WirelessControl_PreferenceChanged);
+            // A session that runs already is shown as it is
+            if (WirelessControl.GetInstance().State == WirelessControl.WirelessControlState.Running)
+                WirelessControl_ConnectionStateChanged(this, new ConnectionStateEventArgs(ConnectionStateEvents.Connected, WirelessControl.GetInstance().LinkPreference));
         }
 
         public static WirelessConfigurationState GetInstance()

@@ -82,6 +82,11 @@ namespace KVMControlApplication
             get { return _state; }
         }
 
+        public LINK_PREFERENCE LinkPreference
+        {
+            get { return _linkPreference; }
+        }
+
         /// <summary>Starts watching the wireless port; the callback gets the state reached.</summary>
         public void BeginStart(BeginRunHandle callback)
         {
