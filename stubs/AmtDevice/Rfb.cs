@@ -94,6 +94,8 @@ namespace AmtDevice
 			private int bitsPerPixel = 32, redMax = 255, greenMax = 255, blueMax = 255, redShift = 16, greenShift = 8, blueShift = 0;
 			private bool bigEndian;
 			private int buttons = -1;
+			// A viewer's update request waits for a change; a change waits for the next request
+			private bool pending, changed;
 
 			public Session(Device device, Stream stream)
 			{
@@ -136,7 +138,6 @@ namespace AmtDevice
 				init.Write(name, 0, name.Length);
 				Write(init.ToArray());
 				Console.WriteLine("KVM: viewer connected");
-				bool pending = false, changed = false;
 				while (true)
 				{
 					byte type = RedirectionServer.Read(stream, 1)[0];
@@ -175,7 +176,7 @@ namespace AmtDevice
 							byte[] key = RedirectionServer.Read(stream, 7);
 							uint keysym = (uint)((key[3] << 24) | (key[4] << 16) | (key[5] << 8) | key[6]);
 							Event(String.Format("key {0} {1}", key[0] != 0 ? "down" : "up", KeyName(keysym)));
-							pending = Flush(pending, ref changed);
+							Changed();
 							break;
 						case 5:
 							byte[] pointer = RedirectionServer.Read(stream, 5);
@@ -183,7 +184,7 @@ namespace AmtDevice
 							{
 								buttons = pointer[0];
 								Event(String.Format("pointer buttons {0} at {1},{2}", buttons, (pointer[1] << 8) | pointer[2], (pointer[3] << 8) | pointer[4]));
-								pending = Flush(pending, ref changed);
+								Changed();
 							}
 							break;
 						case 6:
@@ -197,14 +198,17 @@ namespace AmtDevice
 			}
 
 			/// <summary>After a change: the frame goes to a waiting request, or is owed to the next one</summary>
-			private bool Flush(bool pending, ref bool changed)
+			private void Changed()
 			{
 				if (pending)
 				{
 					SendFrame();
+					pending = false;
 				}
-				changed = !pending;
-				return false;
+				else
+				{
+					changed = true;
+				}
 			}
 
 			private void Event(string text)

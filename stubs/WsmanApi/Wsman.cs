@@ -103,7 +103,7 @@ namespace Intel.Management.Wsman
         /// <summary>Sends one request; returns the answer's body element</summary>
         internal XmlElement Send(string action, ManagedReference reference, string body)
         {
-            string selectors = reference.Selectors.Count == 0 ? "" : "<w:SelectorSet>" + String.Concat(reference.Selectors.Select(s => String.Format("<w:Selector Name=\"{0}\">{1}</w:Selector>", s.Key, Value(s.Value)))) + "</w:SelectorSet>";
+            string selectors = reference.Selectors.Count == 0 ? "" : "<w:SelectorSet>" + Selectors(reference) + "</w:SelectorSet>";
             string envelope = String.Format("<?xml version=\"1.0\" encoding=\"UTF-8\"?><s:Envelope xmlns:s=\"{0}\" xmlns:a=\"{1}\" xmlns:w=\"{2}\"><s:Header><a:To>{3}</a:To><w:ResourceURI s:mustUnderstand=\"true\">{4}</w:ResourceURI><a:ReplyTo><a:Address>{1}/role/anonymous</a:Address></a:ReplyTo><a:Action s:mustUnderstand=\"true\">{5}</a:Action><a:MessageID>uuid:{6}</a:MessageID>{7}</s:Header><s:Body>{8}</s:Body></s:Envelope>",
                 Soap, Addressing, Wsman, SecurityElement.Escape(Address), reference.ResourceUri, action, Guid.NewGuid(), selectors, body);
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Address);
@@ -168,13 +168,19 @@ namespace Intel.Management.Wsman
             {
                 return SecurityElement.Escape(Convert.ToString(value));
             }
-            string selectors = reference.Selectors.Count == 0 ? "" : "<w:SelectorSet>" + String.Concat(reference.Selectors.Select(s => String.Format("<w:Selector Name=\"{0}\">{1}</w:Selector>", s.Key, Value(s.Value)))) + "</w:SelectorSet>";
+            string selectors = reference.Selectors.Count == 0 ? "" : "<w:SelectorSet>" + Selectors(reference) + "</w:SelectorSet>";
             return String.Format("<a:Address xmlns:a=\"{0}\">{0}/role/anonymous</a:Address><a:ReferenceParameters xmlns:a=\"{0}\" xmlns:w=\"{1}\"><w:ResourceURI>{2}</w:ResourceURI>{3}</a:ReferenceParameters>", Addressing, Wsman, reference.ResourceUri, selectors);
+        }
+
+        /// <summary>The reference's selectors, one w:Selector element each</summary>
+        private static string Selectors(ManagedReference reference)
+        {
+            return String.Concat(reference.Selectors.Select(s => String.Format("<w:Selector Name=\"{0}\">{1}</w:Selector>", s.Key, Value(s.Value))));
         }
 
         internal static string EnumerateBody(string filterDialect, ManagedReference reference)
         {
-            string selectors = String.Concat(reference.Selectors.Select(s => String.Format("<w:Selector Name=\"{0}\">{1}</w:Selector>", s.Key, Value(s.Value))));
+            string selectors = Selectors(reference);
             return String.Format("<n:Enumerate xmlns:n=\"{0}\"><w:OptimizeEnumeration/><w:MaxElements>256</w:MaxElements><w:Filter Dialect=\"{1}\"><w:SelectorSet>{2}</w:SelectorSet></w:Filter></n:Enumerate>", Enumeration, filterDialect, selectors);
         }
     }

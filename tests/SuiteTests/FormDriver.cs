@@ -72,6 +72,17 @@ namespace SuiteTests
 			return buffer;
 		}
 
+		/// <summary>Lets the forms work until the condition holds, at most the time given; returns whether it holds</summary>
+		public static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (!condition() && DateTime.Now < end)
+			{
+				Pump(50);
+			}
+			return condition();
+		}
+
 		/// <summary>Lets the form handle what is queued</summary>
 		public static void Pump(int milliseconds = 200)
 		{

@@ -10,7 +10,6 @@ using RealVNC.VNCViewerControl;
 using Xunit;
 using static Intel.Manageability.KVM.Configuration;
 using static SuiteTests.FormDriver;
-using static SuiteTests.ManageabilityControlsTests;
 
 namespace SuiteTests
 {

@@ -37,16 +37,6 @@ namespace SuiteTests
 			device.Stop();
 		}
 
-		internal static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
-		{
-			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			while (!condition() && DateTime.Now < end)
-			{
-				Pump(50);
-			}
-			return condition();
-		}
-
 		private TerminalForm Open(string password = "P@ssw0rd", bool tls = false, Action<TerminalForm> setup = null, bool connected = true)
 		{
 			AmtSystem computer = new AmtSystem("127.0.0.1", "admin", password, tls) { HttpPort = tls ? TlsHttpPort : HttpPort, RedirectionPort = tls ? TlsRedirectionPort : RedirectionPort };

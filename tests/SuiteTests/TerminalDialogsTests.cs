@@ -12,7 +12,6 @@ using ManageabilityControls;
 using ManageabilityStack;
 using Xunit;
 using static SuiteTests.FormDriver;
-using static SuiteTests.ManageabilityControlsTests;
 
 namespace SuiteTests
 {
