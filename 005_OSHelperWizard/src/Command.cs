@@ -24,7 +24,7 @@ namespace OSHelperWizard
             {
                 using (Process process = new Process())
                 {
-                    process.StartInfo.FileName = executable;
+                    process.StartInfo.FileName = FolderUtils.Local(executable);
                     process.StartInfo.Arguments = Arguments(arguments);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.Start();
@@ -48,7 +48,7 @@ namespace OSHelperWizard
             {
                 using (Process process = new Process())
                 {
-                    process.StartInfo.FileName = executable;
+                    process.StartInfo.FileName = FolderUtils.Local(executable);
                     process.StartInfo.Arguments = Arguments(arguments);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.StartInfo.WorkingDirectory = FolderUtils.Local(working_dir);
@@ -114,7 +114,7 @@ namespace OSHelperWizard
             try
             {
                 string Result = "";
-                ProcessStartInfo processinfo = new ProcessStartInfo(exe, Arguments(command));
+                ProcessStartInfo processinfo = new ProcessStartInfo(FolderUtils.Local(exe), Arguments(command));
                 processinfo.RedirectStandardOutput = true;
                 processinfo.UseShellExecute = false;
                 processinfo.CreateNoWindow = true;

@@ -8,11 +8,26 @@ namespace OSHelperWizard
     {
         /// <summary>
         /// The path with each backslash turned into this system's separator, as the file calls that
-        /// Mono does not map (Exists, Move, Delete, folders) need; unchanged on Windows.
+        /// Mono does not map (Exists, Move, Delete, folders) need; elsewhere than on Windows a drive
+        /// "X:" is the folder X: of the PC folder, the nearest folder up from the current one that
+        /// holds it, whatever the current folder is. Unchanged on Windows.
         /// </summary>
         public static string Local(string path)
         {
-            return path.Replace('\\', Path.DirectorySeparatorChar);
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            if (Path.DirectorySeparatorChar == '/' && path.Length > 1 && path[1] == ':')
+            {
+                path = Char.ToUpper(path[0]) + path.Substring(1);
+                for (string folder = Directory.GetCurrentDirectory(); folder != null; folder = Path.GetDirectoryName(folder))
+                {
+                    string drive = Path.Combine(folder, path.Substring(0, 2));
+                    if (Directory.Exists(drive) || File.Exists(drive))
+                    {
+                        return Path.Combine(folder, path);
+                    }
+                }
+            }
+            return path;
         }
 
  		/// <summary>

@@ -16,15 +16,10 @@ namespace OSHelperWizard
         }
 
         /// <summary>
-        /// Returns the text as typed, without the file name that deployCabFileExist may add.
+        /// Returns the cab file that deployCabFileExist checks: the text as typed, with the file name
+        /// added to a folder.
         /// </summary>
         public String getDeployCabLocation()
-        {
-            return tbCabLocation.Text;
-        }
-
-
-        public Boolean deployCabFileExist()
         {
             String fileLocation = tbCabLocation.Text;
             // Only these four exact casings count, anywhere in the path. Any other text, including
@@ -34,7 +29,13 @@ namespace OSHelperWizard
             {
                 fileLocation = fileLocation + "\\DEPLOY.CAB";
             }
-            return File.Exists(fileLocation);
+            return fileLocation;
+        }
+
+
+        public Boolean deployCabFileExist()
+        {
+            return File.Exists(FolderUtils.Local(getDeployCabLocation()));
         }
     }
 }

@@ -60,7 +60,7 @@ namespace OSHelperWizard {
             // box, so "E" becomes "E:" and "E:\" becomes "E:". Empty text never reaches here.
             if (tbFlashLocation.Text.Length == 1){
                 tbFlashLocation.Text += ":";
-            }else{
+            }else if (tbFlashLocation.Text.Length > 2){
                 tbFlashLocation.Text = tbFlashLocation.Text.Remove(2);
             }
 

@@ -974,7 +974,7 @@ namespace OSHelperWizard
             {
                 // In order to create a bootable device, the BOOTMGR.EXE, PXEBOOT, and BCDEDIT.EXE files must be copied outside the WinPE mount area!
                 string bootPath = Path.Combine(location, @"winpeboot");
-                Directory.CreateDirectory(bootPath);
+                Directory.CreateDirectory(FolderUtils.Local(bootPath));
 
                 File.Copy(Path.Combine(location, @"winpe\mount\Windows\System32\bcdedit.exe"), Path.Combine(bootPath, @"bcdedit.exe"), true);
                 File.Copy(Path.Combine(location, @"winpe\mount\Windows\Boot\PXE\bootmgr.exe"), Path.Combine(bootPath, @"bootmgr.exe"), true);
@@ -1044,7 +1044,7 @@ namespace OSHelperWizard
             try
             {
                 // Move, not copy; the loose boot.wim would be removed with gopath anyway.
-                File.Move(FolderUtils.Local(Path.Combine(location, @"winpe\media\sources\boot.wim")), Path.Combine(location, @"winpe.wim"));
+                File.Move(FolderUtils.Local(Path.Combine(location, @"winpe\media\sources\boot.wim")), FolderUtils.Local(Path.Combine(location, @"winpe.wim")));
             }
             catch (Exception ex)
             {

@@ -1,7 +1,7 @@
 # Part of the stand-ins for the Windows tools that 005_OSHelperWizard runs (stubs/windows-tools): maps a
 # Windows path to this machine's. Backslashes become slashes and a drive "X:" stays a folder named "X:" of
-# the current folder, as Mono maps the wizard's own drive paths; each part is matched without case, as
-# Windows does.
+# the PC folder, the nearest folder up from the current one that holds it, as the wizard's FolderUtils.Local
+# maps its own drive paths; each part is matched without case, as Windows does.
 import os
 import shutil
 
@@ -12,7 +12,7 @@ def unix(path):
     path = path.strip().strip('"').replace('\\', '/')
     if len(path) > 1 and path[1] == ':':
         path = path[0].upper() + path[1:]
-    folder, parts = ('/', path[1:].split('/')) if path.startswith('/') else ('.', path.split('/'))
+    folder, parts = ('/', path[1:].split('/')) if path.startswith('/') else (pc(path), path.split('/'))
     for i, part in enumerate(parts):
         if part in ('', '.'):
             continue
@@ -22,6 +22,19 @@ def unix(path):
             return os.path.join(folder, *parts[i:])
         folder = os.path.join(folder, match[0])
     return folder
+
+
+def pc(path):
+    """The folder a relative path starts from: for a drive "X:", the nearest folder up from the current one
+    that holds X:; else the current folder."""
+    folder = os.getcwd()
+    while len(path) > 1 and path[1] == ':':
+        if os.path.exists(os.path.join(folder, path[:2])):
+            return folder
+        if folder == os.path.dirname(folder):
+            break
+        folder = os.path.dirname(folder)
+    return '.'
 
 
 def find(program):

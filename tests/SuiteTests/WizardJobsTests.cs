@@ -23,6 +23,9 @@ namespace SuiteTests
 			return drives;
 		}
 
+		/// <summary>One PC for all the jobs, as the wizard keeps the kit's folder once it has found it</summary>
+		private static readonly string Drives = MakeDrives();
+
 		private static void Next(Wizard wizard, params string[] radios)
 		{
 			FormPage page = Get<FormPage>(wizard, "pageAtual");
@@ -41,9 +44,8 @@ namespace SuiteTests
 
 		private static void RunWizard(string function, Action<Wizard> walk)
 		{
-			string drives = MakeDrives();
 			string before = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(drives);
+			Directory.SetCurrentDirectory(Drives);
 			try
 			{
 				using (Wizard wizard = new Wizard())
@@ -74,7 +76,7 @@ namespace SuiteTests
 		/// <summary>The files of a boot image (a tar archive under the stand-ins)</summary>
 		private static string ImageEntries(string image)
 		{
-			return Run("tar", "-tf " + image);
+			return Run("tar", "--force-local -tf " + image);
 		}
 
 		[Fact]
@@ -105,7 +107,7 @@ namespace SuiteTests
 			RunWizard("rbWindowsPE", wizard =>
 			{
 				Next(wizard, "rbWinpeUSB");
-				Page<TextBox>(wizard, "pageWindowsPeUsbConfiguration", "tbFlashLocation").Text = "E:\\";
+				Page<TextBox>(wizard, "pageWindowsPeUsbConfiguration", "tbFlashLocation").Text = "E:";
 
 				Assert.DoesNotContain("ERROR", Build(wizard, DialogResult.Yes));
 				Assert.Contains("boot     wim", Run("mdir", "-i E: ::/sources"));
@@ -116,17 +118,17 @@ namespace SuiteTests
 		[Fact]
 		public void RuntimeBootImageGetsTheRuntimeClientItsSettingsAndBootFiles()
 		{
-			string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			RunWizard("rbWindowsPE", wizard =>
 			{
 				Next(wizard);
-				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbElbefenLocation").Text = Path.GetFullPath("C:/Program Files/Runtime");
-				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbWinpeLocation").Text = output;
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbElbefenLocation").Text = "C:\\Program Files\\Runtime";
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbWinpeLocation").Text = "C:\\RT\\Out";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass1").Text = "pw";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass2").Text = "pw";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbServerAddress").Text = "127.0.0.1:8080";
 
 				Assert.StartsWith("Last OS was successfully re-packed", Build(wizard));
+				string output = Path.GetFullPath("C:/RT/Out");
 				string entries = ImageEntries(Path.Combine(output, "winpe.wim"));
 				Assert.Contains("Windows/System32/OSdeploy.ini", entries);
 				foreach (string file in new[] { "bcdedit.exe", "bootmgr.exe", "pxeboot.n12" })
@@ -140,14 +142,14 @@ namespace SuiteTests
 		[Fact]
 		public void PxeImageStartsTheMulticastDeploymentAndGetsItsBootStore()
 		{
-			string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			RunWizard("rbWindowsPE", wizard =>
 			{
 				Next(wizard, "rbWinpePXE");
-				Page<TextBox>(wizard, "pageWindowsPePxeConfiguration", "txtFilesLocation").Text = output;
+				Page<TextBox>(wizard, "pageWindowsPePxeConfiguration", "txtFilesLocation").Text = "C:\\PXE\\Out";
 				Page<TextBox>(wizard, "pageWindowsPePxeConfiguration", "txtMulticastAddress").Text = "225.1.2.3";
 
-				Assert.StartsWith("Congratulations! Your WinPE PXE image was created successfully at " + output, Build(wizard));
+				Assert.StartsWith("Congratulations! Your WinPE PXE image was created successfully at C:\\PXE\\Out", Build(wizard));
+				string output = Path.GetFullPath("C:/PXE/Out");
 				foreach (string file in new[] { "winpe.wim", "boot.sdi", "pxeboot.n12", "bootmgr.exe", "BCD" })
 				{
 					Assert.True(File.Exists(Path.Combine(output, file)), file);
@@ -156,7 +158,7 @@ namespace SuiteTests
 				Assert.Contains("\"winpe\": \"Yes\"", File.ReadAllText(Path.Combine(output, "BCD")));
 				string image = Path.Combine(output, "winpe.wim");
 				Assert.Contains("Windows/System32/DeploymentFiles.cab", ImageEntries(image));
-				Run("tar", "-xf " + image + " -C " + output + " Windows/System32/startnet.cmd");
+				Run("tar", "--force-local -xf " + image + " -C " + output + " Windows/System32/startnet.cmd");
 				Assert.Contains("uftpd.exe -M 225.1.2.3 -p 1045", File.ReadAllText(Path.Combine(output, "Windows/System32/startnet.cmd")));
 			});
 		}
@@ -187,7 +189,7 @@ namespace SuiteTests
 			RunWizard("rbSysprep", wizard =>
 			{
 				Next(wizard, "rbWinXP");
-				Page<TextBox>(wizard, "pageSysprepWinXP_01", "tbCabLocation").Text = Path.GetFullPath("D:/SUPPORT");
+				Page<TextBox>(wizard, "pageSysprepWinXP_01", "tbCabLocation").Text = "D:\\SUPPORT";
 				Refused(wizard, "This system needs file [filename] to continue.\r\nPlease re-install the client and continue");
 				Call(wizard, "PreviousPage");
 				Call(wizard, "PreviousPage");
@@ -208,7 +210,7 @@ namespace SuiteTests
 			RunWizard("rbSysprep", wizard =>
 			{
 				Next(wizard, "rbWinServer2003");
-				Page<TextBox>(wizard, "pageSysprepWinXP_01", "tbCabLocation").Text = Path.GetFullPath("D:/SUPPORT/TOOLS/DEPLOY.CAB");
+				Page<TextBox>(wizard, "pageSysprepWinXP_01", "tbCabLocation").Text = "D:\\SUPPORT\\TOOLS";
 				Next(wizard);
 				Page<TextBox>(wizard, "pageSysprepWinXP_02", "tbName").Text = "Ana Souza";
 				Page<TextBox>(wizard, "pageSysprepWinXP_02", "tbOrganization").Text = "Escola";
