@@ -217,7 +217,7 @@ namespace SuiteTests
 		public void CertificateOfAnotherThumbprintIsRefused()
 		{
 			Open(tls: true, setup: t => t.HashCheck = "00112233445566778899AABBCCDDEEFF00112233", connected: false);
-			Assert.Contains("Invalid certificate hash. Connection Failed.", Answering(DialogResult.OK, () => PumpUntil(() => Label("solLabel") == "Disconnected")));
+			Assert.Contains("Invalid certificate hash. Connection Failed.", Answering(DialogResult.OK, () => PumpUntil(() => terminal.computer.State == AmtSystemObjState.DISCONNECTED)));
 			Assert.Null(Get<SerialHighDriver>(terminal, "serial"));
 		}
 
