@@ -268,7 +268,7 @@ namespace AmtDevice
 					BigEndian(Height, 2).CopyTo(message, 10);
 					for (int i = 0, o = 16; i < pixels.Length; i += 4, o += size)
 					{
-						uint value = (uint)(((pixels[i + 2] * redMax / 255) << redShift) | ((pixels[i + 1] * greenMax / 255) << greenShift) | ((pixels[i] * blueMax / 255) << blueShift));
+						uint value = (uint)((((pixels[i + 2] * redMax + 127) / 255) << redShift) | (((pixels[i + 1] * greenMax + 127) / 255) << greenShift) | (((pixels[i] * blueMax + 127) / 255) << blueShift));
 						for (int b = 0; b < size; b++)
 						{
 							message[o + (bigEndian ? size - 1 - b : b)] = (byte)(value >> (8 * b));

@@ -293,7 +293,7 @@ namespace SuiteTests
 			Assert.Contains("Permitir", Get<RadioButton>(form, "amT_RadioButtonHostPreference").Text);
 			Assert.True(Get<RadioButton>(form, "amT_RadioButtonHostPreference").Checked);
 
-			Answering(DialogResult.OK, () => Call(form, "amT_RadioButtonMEPreference_Click", this, EventArgs.Empty));
+			Answering(DialogResult.OK, () => Get<RadioButton>(form, "amT_RadioButtonMEPreference").PerformClick());
 			Assert.True(PumpUntil(() => device.Get("AMT_WiFiPortConfigurationService", "LinkPreference") == "1" && shown.LinkPreference == LINK_PREFERENCE.ME));
 			Assert.True(PumpUntil(() => { lock (states) return states.Contains(WirelessConfigurationState.WIRELESS_CONTROL_STATE.OPERATION_IN_PROGRESS) && states.Last() == WirelessConfigurationState.WIRELESS_CONTROL_STATE.ENABLE; }));
 			Assert.True(PumpUntil(() => Get<TextBox>(form, "textBoxDescription").Text == "Sessão wireless em execução. Preferência de link: ME"));

@@ -113,5 +113,18 @@ namespace AMT_SW_GUI
         {
             container.Add(this);
         }
+
+        /// <summary>
+        /// Mono's RadioButton turns Checked over on a click even when AutoCheck is false; turned over
+        /// here first, it stays as it was, so the Click handlers decide, as AutoCheck false means.
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            if (!AutoCheck && System.Type.GetType("Mono.Runtime") != null)
+            {
+                Checked = !Checked;
+            }
+            base.OnClick(e);
+        }
     }
 }

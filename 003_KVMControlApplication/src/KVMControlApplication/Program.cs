@@ -11,6 +11,9 @@ namespace KVMControlApplication
         [STAThread]
         static void Main()
         {
+            // Under Mono a form made on a pool thread (a result box) would install a context there
+            // that the WS-Management requests then wait on; the window's thread needs none.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             KVMConsoleForm kvmForm = new KVMConsoleForm(KVMConsoleForm.FormStartType.MainScreen);

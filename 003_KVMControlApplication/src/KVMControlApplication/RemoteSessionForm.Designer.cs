@@ -101,7 +101,7 @@ namespace KVMControlApplication
             this.panelTopLeftMenu.Dock = System.Windows.Forms.DockStyle.Left;
             this.panelTopLeftMenu.Location = new System.Drawing.Point(0, 0);
             this.panelTopLeftMenu.Name = "panelTopLeftMenu";
-            this.panelTopLeftMenu.Size = new System.Drawing.Size(299, 65);
+            this.panelTopLeftMenu.Size = new System.Drawing.Size(400, 65);
             this.panelTopLeftMenu.TabIndex = 3;
             // 
             // menuStripRemoteSession
@@ -114,7 +114,7 @@ namespace KVMControlApplication
             this.informationToolStripMenuItem});
             this.menuStripRemoteSession.Location = new System.Drawing.Point(0, 0);
             this.menuStripRemoteSession.Name = "menuStripRemoteSession";
-            this.menuStripRemoteSession.Size = new System.Drawing.Size(299, 24);
+            this.menuStripRemoteSession.Size = new System.Drawing.Size(400, 24);
             this.menuStripRemoteSession.TabIndex = 0;
             this.menuStripRemoteSession.Text = "menuStrip1";
             // 
