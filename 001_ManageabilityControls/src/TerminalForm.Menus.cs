@@ -280,6 +280,9 @@ namespace ManageabilityControls
         /// <summary>Makes an image file the floppy or CD target of the redirection and saves it.</summary>
         public void SetImageFile(bool cd, string path)
         {
+            // A running IDE redirection keeps the images it started with: it stops, so that the next
+            // redirected boot starts it again with this image.
+            if ((computer != null) && (computer.RedirectorWrapper != null)) stopRedirectionToolStripMenuItem_Click(this, null);
             ToolStripMenuItem target = cd ? changeTargetCDROMToolStripMenuItem : changeTargetFloppyToolStripMenuItem;
             foreach (object o in target.DropDownItems)
             {

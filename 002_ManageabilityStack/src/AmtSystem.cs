@@ -98,7 +98,7 @@ namespace ManageabilityStack
                 Redirection = new AmtRedirection(this);
                 SecurityAdmin = new AmtSecurityAdmin(this);
                 UserConsent = AmtRev >= 6 ? new AmtUserConsent(this) : null;
-                Watchdog = new CimReference(WsmanClient.AmtSchema + "AMT_AgentPresenceWatchdog", "DeviceID", "agent");
+                Watchdog = GetWatchdog();
                 RedirectorWrapper = new AmtRedirectorWrapper(this);
                 AmtDebugForm.LogEvent(this, AmtDebugForm.EventType.Information, "Connected to " + HostName, "Firmware " + version);
                 SetState(AmtSystemObjState.CONNECTED);
@@ -107,6 +107,20 @@ namespace ManageabilityStack
             {
                 AmtDebugForm.LogEvent(this, AmtDebugForm.EventType.Error, "Connection to " + HostName + " failed", e.Message);
                 SetState(AmtSystemObjState.ERROR);
+            }
+        }
+
+        /// <summary>The device's agent presence watchdog when a Get of it succeeds; null when the device has none</summary>
+        private CimReference GetWatchdog()
+        {
+            string resourceUri = WsmanClient.AmtSchema + "AMT_AgentPresenceWatchdog";
+            try
+            {
+                return new CimReference(resourceUri, "DeviceID", Wsman.Get(resourceUri)["DeviceID"]);
+            }
+            catch (WsmanException)
+            {
+                return null;
             }
         }
 

@@ -3,7 +3,7 @@
 //   WS-Management (SOAP over HTTP with Digest) on --http-port (16992): identity and core version, chassis,
 //   power state and power changes, boot capabilities and settings, enabled redirection interfaces, the
 //   redirection listener, the user consent (opt-in) state machine, which prints the six-digit code it
-//   shows, and the screen that shows it;
+//   shows, the screen that shows it, and the agent presence watchdog;
 //   the redirection port --redir-port (16994), in the protocol of Redirection.cs: a serial-over-LAN console
 //   that echoes what is typed and answers the agent's data blocks (Agent.cs), and IDE redirection, which
 //   reads the redirected image while the PC boots from it;
@@ -57,7 +57,7 @@ namespace AmtDevice
 		/// <summary>The six-digit code the PC shows while an opt-in is requested; null when none</summary>
 		public string OptInCode;
 
-		/// <summary>Bytes read from the redirected image by IDE redirection</summary>
+		/// <summary>Bytes read from the redirected image by IDE redirection in the last boot from it</summary>
 		public long IderBytesRead;
 		/// <summary>The keys and pointer buttons that KVM viewers sent, in order</summary>
 		public readonly List<string> KvmEvents = new List<string>();
@@ -98,6 +98,7 @@ namespace AmtDevice
 			Set("CIM_BootSourceSetting", "InstanceID", "Intel(r) AMT: Force Hard-drive Boot");
 			Set("IPS_SecIOService", "Name", "SecIO");
 			Set("CIM_KVMRedirectionSAP", "Name", "KVM Redirection Service Access Point", "EnabledState", "2");
+			Set("AMT_AgentPresenceWatchdog", "DeviceID", "agent");
 			Set("IPS_KVMRedirectionSettingData", "Is5900PortEnabled", "true", "OptInPolicy", "true", "OptInPolicyTimeout", "300", "SessionTimeout", "10", "RFBPassword", "P@ssw0rd");
 		}
 

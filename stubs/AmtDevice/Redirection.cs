@@ -190,6 +190,7 @@ namespace AmtDevice
 				return;
 			}
 			int sector = cd ? 2048 : 512;
+			device.IderBytesRead = 0;
 			try
 			{
 				for (uint lba = 0; lba < 16; lba += 4)

@@ -128,10 +128,17 @@ namespace SuiteTests
 				Assert.True(PumpUntil(() => device.IderBytesRead == 16 * 2048));
 				Call(terminal, "SetPowerStateLabel");
 				Assert.Equal("IDE-R: 32824 bytes sent, 40 bytes received", Label("redirectStatusLabel"));
+
+				// An image chosen while the session runs is the one the next redirected boot reads
+				File.WriteAllBytes(image + ".iso", new byte[5000]);
+				terminal.SetImageFile(true, image + ".iso");
+				Click("remoteBootToRedirectCDToolStripMenuItem");
+				Assert.True(PumpUntil(() => device.IderBytesRead == 5000), device.IderBytesRead.ToString());
 			}
 			finally
 			{
 				File.Delete(image);
+				File.Delete(image + ".iso");
 			}
 		}
 

@@ -67,6 +67,12 @@ namespace SuiteTests
 				Assert.Equal(AmtCallStatus.SUCCESS, system.Remote.GetSystemPowerStateEx(out state, out battery, out lockup));
 				Assert.Equal(AmtRemoteControl.AmtPowerStates.On, state);
 				Assert.True(system.Remote.GetBootCapabilities().ForceDiagnosticBoot);
+				Assert.Equal("agent", system.Watchdog.referenceParameters.keys.Single().Value);
+			}
+			device.Classes.Remove("AMT_AgentPresenceWatchdog");
+			using (AmtSystem system = Connect())
+			{
+				Assert.Null(system.Watchdog);
 			}
 		}
 

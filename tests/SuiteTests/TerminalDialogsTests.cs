@@ -154,6 +154,9 @@ namespace SuiteTests
 			{
 				managed.GetStream().Write(Encoding.ASCII.GetBytes("hello"), 0, 5);
 				Assert.Equal("hello", Encoding.ASCII.GetString(Receive(client, 5)));
+				client.GetStream().Write(Encoding.ASCII.GetBytes("hi"), 0, 2);
+				Assert.Equal("hi", Encoding.ASCII.GetString(Receive(managed, 2)));
+				Assert.True(PumpUntil(() => list.Items[0].SubItems[2].Text == "Connected (5 bytes in/ 2 bytes out)", 3000), list.Items[0].SubItems[2].Text);
 				Call(terminal, "SetPowerStateLabel");
 				Assert.Equal("1 TCP connection(s)", Get<Label>(terminal, "tcpLabel1").Text);
 			}
