@@ -108,6 +108,31 @@ namespace SuiteTests
 		}
 
 		[Fact]
+		public void RedirectionPortSessionRunsOverTlsThroughKVMLibAndRefusesAnotherRootCertificate()
+		{
+			device.Set("IPS_KVMRedirectionSettingData", "Is5900PortEnabled", "false");
+			device.Set("AMT_RedirectionService", "ListenerEnabled", "true");
+			Configuration.GetInstance().Basic.PortMode = KVM_PORT_MODE.KVM_PORT_MODE_REDIRECTION;
+			Configuration.GetInstance().Basic.TlsEnable = true;
+			RemoteSessionForm form = null;
+			Assert.Empty(Answering(DialogResult.OK, () => form = Session()));
+			Assert.True(PumpUntil(() => Pixel(form).ToArgb() == Color.FromArgb(0, 64, 128).ToArgb()));
+			Answering(DialogResult.Yes, form.Close);
+
+			string other = System.IO.Path.GetTempFileName();
+			Run("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout " + other + ".key -out " + other + " -days 1 -subj /CN=other");
+			Configuration.GetInstance().Certificate.RootCertificate = other;
+			try
+			{
+				Assert.Contains("Motivo: Falha ao estabelecer uma conexão TLS", Answering(DialogResult.OK, () => Session("Desconectado")).Single());
+			}
+			finally
+			{
+				Configuration.GetInstance().Certificate.RootCertificate = string.Empty;
+			}
+		}
+
+		[Fact]
 		public void ViewOptionsScaleFullScreenColourAndConnectionData()
 		{
 			RemoteSessionForm form = Session();
