@@ -151,7 +151,7 @@ namespace SuiteTests
 			ToolStripItem veryLow = ((ToolStripMenuItem)Get<ToolStripMenuItem>(form, "optionsToolStripMenuItem").DropDownItems[0]).DropDownItems.Find("Muito baixo (8 cores)", false).Single();
 			Assert.Contains("Alterado Nível de Cor para Muito baixo (8 cores)", Answering(DialogResult.OK, () => Call(form, "handleColorLevel", veryLow, EventArgs.Empty)));
 			Assert.Equal(COLOR_LEVEL.COLOR_LEVEL_VERY_LOW, Configuration.GetInstance().RFB.ColorLevel);
-			Assert.True(PumpUntil(() => Pixel(form).ToArgb() == Color.Black.ToArgb()));
+			Assert.True(PumpUntil(() => Pixel(form).ToArgb() == Color.Blue.ToArgb()));
 			form.RefreshScreen();
 
 			ToolStripMenuItem relative = Get<ToolStripMenuItem>(form, "itemRelPtr");
