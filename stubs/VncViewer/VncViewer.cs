@@ -1,7 +1,8 @@
 // Stand-in for the VNC viewer control SDK that 003_KVMControlApplication uses (namespaces RealVNC.VNCViewerSDK
 // and RealVNC.VNCViewerControl): only the members RemoteSessionForm calls. It speaks RFB 3.8 to the host
 // (RFC 6143): VNC authentication with the password that OnCredentialsCallback gives, ServerInit, raw
-// framebuffer updates in the pixel format of the chosen colour level, key and pointer events. It connects
+// framebuffer updates in the pixel format of the chosen colour level (a new level once the next update has
+// come), key and pointer events. It connects
 // directly or through a SOCKS5 proxy ("ProxyType" "socks", "ProxyServer" "host:port"), draws the desktop
 // scaled to the control or at its own size with scroll bars, and reports the end of a session (or a failed
 // connection) once through OnStatusCallback. The licence key is kept, not checked; the scan-code extension
@@ -146,6 +147,9 @@ namespace RealVNC.VNCViewerControl
         private VNCPixelFormat format = VNCPixelFormat.Of(ViewerPixelFormat.Full);
         private ViewerPixelFormat pixelFormat = ViewerPixelFormat.Full;
         private volatile bool closing;
+        // A new colour level is sent after the next update, when no update request is outstanding, so that no
+        // update in the old format can follow it (RFC 6143, SetPixelFormat)
+        private volatile bool formatChanged;
         private int buttons;
 
         public VNCViewerEvents ViewerEvents { get; private set; }
@@ -217,9 +221,7 @@ namespace RealVNC.VNCViewerControl
         public void SetPixelFormat(ViewerPixelFormat pixelFormat)
         {
             this.pixelFormat = pixelFormat;
-            if (stream == null) return;
-            SendPixelFormat();
-            RequestUpdate(false);
+            formatChanged = stream != null;
         }
 
         private void SendPixelFormat()
@@ -295,7 +297,13 @@ namespace RealVNC.VNCViewerControl
                     if (type == 0)
                     {
                         ReadUpdate(s);
-                        if (DisplayUpdatesEnabled) RequestUpdate(true);
+                        if (formatChanged)
+                        {
+                            formatChanged = false;
+                            SendPixelFormat();
+                            RequestUpdate(false);
+                        }
+                        else if (DisplayUpdatesEnabled) RequestUpdate(true);
                     }
                     else if (type == 1)
                     {

@@ -151,6 +151,8 @@ namespace SuiteTests
 			ToolStripItem veryLow = ((ToolStripMenuItem)Get<ToolStripMenuItem>(form, "optionsToolStripMenuItem").DropDownItems[0]).DropDownItems.Find("Muito baixo (8 cores)", false).Single();
 			Assert.Contains("Alterado Nível de Cor para Muito baixo (8 cores)", Answering(DialogResult.OK, () => Call(form, "handleColorLevel", veryLow, EventArgs.Empty)));
 			Assert.Equal(COLOR_LEVEL.COLOR_LEVEL_VERY_LOW, Configuration.GetInstance().RFB.ColorLevel);
+			// The new level comes with the next update of the desktop, here after a key
+			Call(form, "itemCrtl_Click", new ToolStripMenuItem { Checked = true }, EventArgs.Empty);
 			Assert.True(PumpUntil(() => Pixel(form).ToArgb() == Color.Blue.ToArgb()));
 			form.RefreshScreen();
 
