@@ -48,6 +48,11 @@ namespace MulticastLibrary
 
 		public void Start()
 		{
+			// A transfer that runs already is kept, so no second worker is left running beside it.
+			if( WorkerThread != null && WorkerThread.IsBusy )
+			{
+				return;
+			}
 			#region Initialize
 			WorkerThread = new BackgroundWorker();
 			WorkerThread.WorkerSupportsCancellation = true;
@@ -55,7 +60,7 @@ namespace MulticastLibrary
 			WorkerThread.DoWork                     += new DoWorkEventHandler( bw_MulticastDoWork );
 			#endregion
 			#region Run
-			// Start builds a fresh worker each call, so this check is always true for it.
+			// The worker is a fresh one here, so this check is always true for it.
 			if( !WorkerThread.IsBusy )
 			{
 				WorkerThread.RunWorkerAsync();
@@ -100,7 +105,8 @@ namespace MulticastLibrary
 
 		public void Stop()
 		{
-			if( WorkerThread.IsBusy )
+			// Before the first Start there is no worker, and until the worker runs there is no uftp.
+			if( WorkerThread != null && WorkerThread.IsBusy )
 			{
 				WorkerThread.CancelAsync();
 			}
@@ -108,13 +114,19 @@ namespace MulticastLibrary
 			// check; this kills every process named uftp on the machine, not only the one started
 			// here.
 			KillProcess( "uftp" );
-			UftpProcess.Dispose();
-			WorkerThread.Dispose();
+			if( UftpProcess != null )
+			{
+				UftpProcess.Dispose();
+			}
+			if( WorkerThread != null )
+			{
+				WorkerThread.Dispose();
+			}
 		}
 
 		public Boolean IsRunning()
 		{
-			return WorkerThread.IsBusy;
+			return WorkerThread != null && WorkerThread.IsBusy;
 		}
 
 		private void KillProcess( String processName )

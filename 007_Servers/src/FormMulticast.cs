@@ -57,8 +57,9 @@ namespace Servers
 			// SetRange comes before Value, so the new Value falls inside the range. A reported
 			// speed of 1,000,000,000 gives 10 to 1000.
 			tbMaxSpeed.SetRange(10, (int)(speed / 1000000.0));
-			// This is 80% of the link speed, which is 800 for the example above.
-			tbMaxSpeed.Value = (int)(0.8 * speed / 1000000.0);
+			// This is 80% of the link speed, which is 800 for the example above; a link slower than
+			// the range's lowest value gets that value.
+			tbMaxSpeed.Value = Math.Max(tbMaxSpeed.Minimum, (int)(0.8 * speed / 1000000.0));
 			// Aims at about ten ticks: (1000 - 10) / 10 = 99.
 			tbMaxSpeed.TickFrequency = (int)(speed / 1000000.0 - 10) / 10;
 			// Scroll is not raised when Value is set in code, so the label is refreshed by hand.
@@ -139,14 +140,21 @@ namespace Servers
 					return;
 				}
 
+				// Validate: interface address; the list is empty when the interface has none or
+				// loading them failed.
+				IPAddress address = (IPAddress)cbAddresses.SelectedItem;
+				if (address == null)
+				{
+					MessageBox.Show(Properties.Resources.strErrorInterfaceAddress, Properties.Resources.strError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					cbStart.Checked = false;
+					return;
+				}
+
 				// Start the server -------------------------------------------------------------
 				_multicastServer = new MulticastServer(Application.StartupPath + Path.DirectorySeparatorChar + "uftp");
 				_multicastServer.Address = txtAddress.Text;
 				_multicastServer.Port = txtMulticastPort.Text;
 				_multicastServer.ImageFile = txtImageFile.Text;
-				// Requires an address to be selected; the list is empty when the interface has
-				// none or loading them failed.
-				IPAddress address = (IPAddress)cbAddresses.SelectedItem;
 				_multicastServer.InterfaceAddress = address.ToString();
 				// Example: 800 becomes "819200".
 				_multicastServer.MaximumSpeed = (tbMaxSpeed.Value * 1024).ToString(); // Mbps to Kbps

@@ -40,6 +40,9 @@ namespace SuiteTests
 			server.Port = "1045";
 			server.InterfaceAddress = "127.0.0.1";
 			server.MaximumSpeed = "819200";
+			// Nothing to stop before the first start
+			Assert.False(server.IsRunning());
+			server.Stop();
 			server.Start();
 
 			Assert.Equal("-R\n819200\n-M\n225.6.7.8\n-p\n1045\n-I\n127.0.0.1\n/tmp/my image.wim\n", WaitForFile(Path.Combine(dir, "args.txt")));

@@ -167,6 +167,33 @@ namespace SuiteTests
 			}
 		}
 
+		[Fact]
+		public void MulticastOpensOnASlowFirstLinkAndRefusesAnInterfaceWithoutAddress()
+		{
+			string speed = Path.GetTempFileName();
+			File.WriteAllText(speed, "10\n");
+			Run("mount", "--bind " + speed + " /sys/class/net/lo/speed");
+			Run("sh", "-c \"ip link del vmcast0; ip link add vmcast0 type veth peer name vmcast1\" 2>&1");
+			try
+			{
+				using (FormMulticast form = new FormMulticast())
+				{
+					form.Show();
+					Pump();
+					Assert.Equal(10, Get<TrackBar>(form, "tbMaxSpeed").Value);
+					ChooseInterface(form, "vmcast0");
+					Get<TextBox>(form, "txtImageFile").Text = Path.GetTempFileName();
+					Assert.Equal(new[] { "Choose an interface that has an address." }, Answering(DialogResult.OK, () => Get<CheckBox>(form, "cbStart").Checked = true));
+					Assert.False(Get<CheckBox>(form, "cbStart").Checked);
+				}
+			}
+			finally
+			{
+				Run("umount", "/sys/class/net/lo/speed");
+				Run("ip", "link del vmcast0");
+			}
+		}
+
 		[Theory]
 		[InlineData("", "1045", "image", "Type the multicast address.")]
 		[InlineData("225.6.7.x", "1045", "image", "The multicast address is not valid.")]
