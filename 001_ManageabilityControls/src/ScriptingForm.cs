@@ -97,6 +97,9 @@ namespace ManageabilityControls
 
         private Hashtable jumpcounters = new Hashtable();
 
+        // A script file or the clipboard may hold these types only; no other type is made from their data.
+        private static readonly Type[] ScriptTypes = { typeof(Hashtable), typeof(ArrayList), typeof(ScriptCommand), typeof(ScriptCommands) };
+
         public ScriptingForm(TerminalForm terminal)
         {
             this.terminal = terminal;
@@ -186,7 +189,7 @@ namespace ManageabilityControls
                 byte[] data = new byte[fs.Length];
                 fs.Read(data, 0, (int)fs.Length);
                 fs.Close();
-                Hashtable script = (Hashtable)Utils.UnserializeBinary(data);
+                Hashtable script = Utils.UnserializeBinary(data, ScriptTypes) as Hashtable;
                 if (script == null)
                 {
                     MessageBox.Show(this, Resources.ErrorLoadingScript, Resources.Script, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -221,7 +224,7 @@ namespace ManageabilityControls
                 changeRunIndex(-1);
                 foreach (string rawline in lines)
                 {
-                    if (rawline.Length == 0) continue;
+                    if (rawline.Trim().Length == 0) continue;
                     string line = rawline.Trim();
                     if (line[0] == ':')
                     {
@@ -394,7 +397,7 @@ namespace ManageabilityControls
             removeSelectedToolStripMenuItem.Enabled = (!running) && (scriptingListView.SelectedItems.Count > 0);
 
             copyToolStripMenuItem.Enabled = cutToolStripMenuItem.Enabled = (!running) && (scriptingListView.SelectedItems.Count > 0);
-            pasteToolStripMenuItem.Enabled = (Utils.UnSerializeFromClipboard(typeof(ScriptCommand[])) != null);
+            pasteToolStripMenuItem.Enabled = (Utils.UnSerializeFromClipboard(typeof(ScriptCommand[]), ScriptTypes) != null);
         }
 
         private void removeSelectedToolStripMenuItem_Click(object sender, EventArgs e)
@@ -754,7 +757,7 @@ namespace ManageabilityControls
         private void pasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (running) return;
-            ScriptCommand[] cmds = (ScriptCommand[])Utils.UnSerializeFromClipboard(typeof(ScriptCommand[]));
+            ScriptCommand[] cmds = (ScriptCommand[])Utils.UnSerializeFromClipboard(typeof(ScriptCommand[]), ScriptTypes);
             if (cmds != null)
             {
                 changeRunIndex(-1);

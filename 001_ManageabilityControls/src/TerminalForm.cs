@@ -74,7 +74,7 @@ namespace ManageabilityControls
                 }
                 // The fields are null-checked again because the catch above may have cleared
                 // floppyImagePath, and .Length would then throw.
-                redirectToImageFileToolStripMenuItem.Checked = (floppyImagePath.Length > 2);
+                redirectToImageFileToolStripMenuItem.Checked = (floppyImagePath != null) && (floppyImagePath.Length > 2);
             }
 
             if ((cdromImagePath != null) && (cdromImagePath.Length > 0))
@@ -91,7 +91,7 @@ namespace ManageabilityControls
                 }
                 // As with the floppy path, the catch above can null cdromImagePath before this
                 // line reads its length.
-                redirectToImageFileToolStripMenuItem1.Checked = (cdromImagePath.Length > 2);
+                redirectToImageFileToolStripMenuItem1.Checked = (cdromImagePath != null) && (cdromImagePath.Length > 2);
             }
 
             toolStripMenuItem4.Visible = false;
@@ -235,6 +235,8 @@ namespace ManageabilityControls
             // reference is set.
             if (powerPollThread == null)
             {
+                // A stop before this one set the exit flag, which the new thread must not see.
+                powerPollThreadExit = false;
                 powerPollThread = new Thread(PowerStatePollingLoop);
                 powerPollThread.Start();
             }
@@ -265,19 +267,21 @@ namespace ManageabilityControls
             if (relayListener == null) return;
 
             // Accept the client and create a buffer for it
+            TcpClient tcpClient = null;
             try
             {
-                TcpClient tcpClient = relayListener.EndAcceptTcpClient(ar);
+                tcpClient = relayListener.EndAcceptTcpClient(ar);
                 NetworkStream clientStream = tcpClient.GetStream();
                 byte[] buffer = new byte[256];
                 // Each relay client keeps its own 256-byte receive buffer keyed by the TcpClient,
                 // so ReceiveAsyncCallback can find it again.
                 relayClientsBuffers[tcpClient] = buffer;
                 clientStream.BeginRead(buffer, 0, 256, ReceiveAsyncCallback, tcpClient);
-
-                // Go listen for more connections
-                relayListener.BeginAcceptTcpClient(ListenerAsyncCallback, null);
             }
+            catch (Exception) { if (tcpClient != null) { relayClientsBuffers.Remove(tcpClient); tcpClient.Close(); } }
+
+            // Go listen for more connections, also after one that failed
+            try { relayListener.BeginAcceptTcpClient(ListenerAsyncCallback, null); }
             catch (Exception) { }
         }
 
@@ -293,10 +297,11 @@ namespace ManageabilityControls
                 byte[] buffer = (byte[])relayClientsBuffers[tcpClient];
                 int recvSize = clientStream.EndRead(ar);
                 // A zero-byte read means the client closed the connection, so its buffer entry is
-                // removed and no further read is posted.
+                // removed, its socket closed and no further read is posted.
                 if (recvSize == 0)
                 {
                     relayClientsBuffers.Remove(tcpClient);
+                    tcpClient.Close();
                     return;
                 }
                 // Only the bytes actually received are copied out before being written to serial,
@@ -306,7 +311,7 @@ namespace ManageabilityControls
                 serial.Write(redirectBuffer);
                 clientStream.BeginRead(buffer, 0, 256, ReceiveAsyncCallback, tcpClient);
             }
-            catch (Exception) { relayClientsBuffers.Remove(tcpClient); return; }
+            catch (Exception) { relayClientsBuffers.Remove(tcpClient); tcpClient.Close(); return; }
         }
      
         /// <summary>
@@ -314,10 +319,10 @@ namespace ManageabilityControls
         /// </summary>
         private void PowerStatePollingLoop()
         {
-            // Polls every 5 seconds until powerPollThreadExit is set. The flag is rechecked
-            // between each remote call so a stop request takes effect without waiting for the
-            // whole cycle.
-            while (!powerPollThreadExit)
+            // Polls every 5 seconds until powerPollThreadExit is set, or a stop has let a newer
+            // thread take over. The flag is rechecked between each remote call so a stop request
+            // takes effect without waiting for the whole cycle.
+            while (!powerPollThreadExit && powerPollThread == Thread.CurrentThread)
             {
                 // Get the system power state
                 if (computer.State == AmtSystemObjState.CONNECTED)
@@ -573,8 +578,8 @@ namespace ManageabilityControls
                 captureTerminalDataToolStripMenuItem.Checked = false;
             }
             // Closing each relay client ends its pending read, and that callback's Remove runs
-            // against a map that is cleared next.
-            foreach (TcpClient k in relayClientsBuffers.Keys) { k.Close(); }
+            // against the map, so the clients are taken from a copy of its keys.
+            foreach (TcpClient k in new System.Collections.ArrayList(relayClientsBuffers.Keys)) { k.Close(); }
             relayClientsBuffers.Clear();
             if (relayListener != null) { relayListener.Stop(); relayListener = null; }
 

@@ -63,8 +63,10 @@ namespace ManageabilityControls
             if (system.UserConsent.OptInState != AmtUserConsent.OptInStates.AllComplete
                 && system.UserConsent.OptInState != AmtUserConsent.OptInStates.KVMComplete)
             {
-                UserConsentRequestForm form = new UserConsentRequestForm(system, false);
-                form.ShowDialog(owner);
+                using (UserConsentRequestForm form = new UserConsentRequestForm(system, false))
+                {
+                    form.ShowDialog(owner);
+                }
             }
             // The state is checked again because the dialog may have changed it.
             if (system.UserConsent.OptInState != AmtUserConsent.OptInStates.AllComplete
@@ -108,8 +110,10 @@ namespace ManageabilityControls
         }
         private void considerReboot()
         {
-            UserConsentReboot rebootUrConsent = new UserConsentReboot(system);
-            rebootUrConsent.ShowDialog(this);
+            using (UserConsentReboot rebootUrConsent = new UserConsentReboot(system))
+            {
+                rebootUrConsent.ShowDialog(this);
+            }
         }
         /// <summary>
         /// Waits for a fresh state, copies both values under the lock, then sets the picture, label
@@ -331,6 +335,9 @@ namespace ManageabilityControls
         private void getState()
         {
             AmtUserConsent instance = this.system.UserConsent;
+            // Only a read begun after a caller set dirty may clear it; an older one is published
+            // and the next read clears it.
+            bool fresh = this.dirty;
             AmtUserConsent.OptInRequiredValues? optInRequired = null;
             AmtUserConsent.OptInStates? optInState = null;
 
@@ -348,7 +355,7 @@ namespace ManageabilityControls
             {
                 this._optInRequired = optInRequired;
                 this._optInState = optInState;
-                this.dirty = false;
+                if (fresh) this.dirty = false;
             }
         }
 

@@ -338,6 +338,8 @@ namespace ManageabilityStack
             }
             catch (Exception)
             {
+                // A file that was opened is closed before the next place is tried.
+                if (fs != null) { try { fs.Close(); } catch (Exception) { } }
                 fs = null;
             }
 
@@ -357,6 +359,7 @@ namespace ManageabilityStack
                 }
                 catch (Exception)
                 {
+                    if (fs != null) { try { fs.Close(); } catch (Exception) { } }
                     fs = null;
                 }
             }
@@ -378,6 +381,7 @@ namespace ManageabilityStack
                 }
                 catch (Exception)
                 {
+                    if (fs != null) { try { fs.Close(); } catch (Exception) { } }
                     fs = null;
                 }
             }
@@ -435,26 +439,30 @@ namespace ManageabilityStack
 
             try
             {
-                if (OutputFileStream != null)
+                // One event at a time goes into the file, and none while it is closed.
+                lock (events)
                 {
-                    if (OutputFileStreamCsv == true)
+                    if (OutputFileStream != null)
                     {
-                        string headerstr = "", bodystr = "";
-                        // CSV rows must stay on one line with four columns: CR becomes " - ", LF
-                        // is dropped and commas become "-". For example, "a\r\nb,c" is written as
-                        // "a - b-c".
-                        if (e.header != null) { headerstr = e.header.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
-                        if (e.body != null) { bodystr = e.body.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
-                        string str = string.Format("{0}, {1}, {2}, {3}\r\n", e.time.ToString(), e.type.ToString(), headerstr, bodystr);
-                        byte[] b = System.Text.Encoding.UTF8.GetBytes(str);
-                        OutputFileStream.Write(b, 0, b.Length);
-                        OutputFileStream.Flush();
-                    }
-                    else
-                    {
-                        byte[] b = System.Text.Encoding.UTF8.GetBytes(e.ToLogFileString());
-                        OutputFileStream.Write(b, 0, b.Length);
-                        OutputFileStream.Flush();
+                        if (OutputFileStreamCsv == true)
+                        {
+                            string headerstr = "", bodystr = "";
+                            // CSV rows must stay on one line with four columns: CR becomes " - ", LF
+                            // is dropped and commas become "-". For example, "a\r\nb,c" is written as
+                            // "a - b-c".
+                            if (e.header != null) { headerstr = e.header.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
+                            if (e.body != null) { bodystr = e.body.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
+                            string str = string.Format("{0}, {1}, {2}, {3}\r\n", e.time.ToString(), e.type.ToString(), headerstr, bodystr);
+                            byte[] b = System.Text.Encoding.UTF8.GetBytes(str);
+                            OutputFileStream.Write(b, 0, b.Length);
+                            OutputFileStream.Flush();
+                        }
+                        else
+                        {
+                            byte[] b = System.Text.Encoding.UTF8.GetBytes(e.ToLogFileString());
+                            OutputFileStream.Write(b, 0, b.Length);
+                            OutputFileStream.Flush();
+                        }
                     }
                 }
             }
@@ -554,7 +562,8 @@ namespace ManageabilityStack
             {
                 return o.ToString();
             }
-            if (t.IsPrimitive == true)
+            // A date is a value of its own: its Date property is a date again, so it is not taken apart.
+            if (t.IsPrimitive == true || t == typeof(System.DateTime))
             {
                 return o.ToString();
             }
@@ -793,7 +802,7 @@ namespace ManageabilityStack
             eventListView.Items.Clear();
             // This also empties the shared buffer, so later exception reports cannot include these
             // events.
-            events.Clear();
+            lock (events) { events.Clear(); }
             eventTextBox.Clear();
         }
 
@@ -803,13 +812,16 @@ namespace ManageabilityStack
         /// <param name="filename">The file to append the events to</param>
         public static void StartDebugLog(string filename)
         {
-            if (OutputFileStream != null)
+            lock (events)
             {
-                OutputFileStream.Close();
-                OutputFileStream = null;
+                if (OutputFileStream != null)
+                {
+                    OutputFileStream.Close();
+                    OutputFileStream = null;
+                }
+                // Appends to the file and keeps the format chosen last time (CSV by default).
+                OutputFileStream = new System.IO.FileStream(filename, System.IO.FileMode.Append);
             }
-            // Appends to the file and keeps the format chosen last time (CSV by default).
-            OutputFileStream = new System.IO.FileStream(filename, System.IO.FileMode.Append);
         }
 
         private void streamToFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -818,8 +830,11 @@ namespace ManageabilityStack
             // file.
             if (OutputFileStream != null)
             {
-                OutputFileStream.Close();
-                OutputFileStream = null;
+                lock (events)
+                {
+                    OutputFileStream.Close();
+                    OutputFileStream = null;
+                }
             }
             else
             {
@@ -868,37 +883,39 @@ namespace ManageabilityStack
             saveFileDialog.OverwritePrompt = true;
             if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
+                // The saved file has its own stream and format, so streaming to a file goes on.
+                System.IO.FileStream saveStream;
+                bool saveCsv;
                 try
                 {
-                    OutputFileStream = new System.IO.FileStream(saveFileDialog.FileName, System.IO.FileMode.Create);
+                    saveStream = new System.IO.FileStream(saveFileDialog.FileName, System.IO.FileMode.Create);
                     FileInfo fileInfo = new FileInfo(saveFileDialog.FileName);
-                    OutputFileStreamCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0) ? true : false;
+                    saveCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0) ? true : false;
                 }
-                catch (Exception) { MessageBox.Show(this, "Unable to open file", "Save Events", MessageBoxButtons.OK, MessageBoxIcon.Error); OutputFileStream = null; return; }
+                catch (Exception) { MessageBox.Show(this, "Unable to open file", "Save Events", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
 
                 // Print previous events
                 foreach (ListViewItem lvi in eventListView.Items)
                 {
                     AmtDebugForm.LogEventClass ev = (AmtDebugForm.LogEventClass)lvi.Tag;
-                    if (OutputFileStreamCsv == true)
+                    if (saveCsv == true)
                     {
                         string headerstr = "", bodystr = "";
                         if (ev.header != null) { headerstr = ev.header.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
                         if (ev.body != null) { bodystr = ev.body.Replace("\r", " - ").Replace("\n", "").Replace(",", "-"); }
                         string str = string.Format("{0}, {1}, {2}, {3}\r\n", ev.time.ToString(), ev.type.ToString(), headerstr, bodystr);
                         byte[] b = System.Text.Encoding.UTF8.GetBytes(str);
-                        OutputFileStream.Write(b, 0, b.Length);
-                        OutputFileStream.Flush();
+                        saveStream.Write(b, 0, b.Length);
+                        saveStream.Flush();
                     }
                     else
                     {
                         byte[] b = System.Text.Encoding.UTF8.GetBytes(ev.ToLogFileString());
-                        OutputFileStream.Write(b, 0, b.Length);
-                        OutputFileStream.Flush();
+                        saveStream.Write(b, 0, b.Length);
+                        saveStream.Flush();
                     }
                 }
-                OutputFileStream.Close();
-                OutputFileStream = null;
+                saveStream.Close();
             }
         }
     }

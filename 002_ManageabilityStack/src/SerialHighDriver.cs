@@ -396,64 +396,64 @@ namespace ManageabilityStack
 		}
 
 		// Write the up arrow key code
-		public void WriteKeyUp() { serial.Write(new byte[] { 0x1b, 0x5b, 0x41 }); }
+		public void WriteKeyUp() { Write(new byte[] { 0x1b, 0x5b, 0x41 }); }
 
 		// Write the down arrow key code
-		public void WriteKeyDown() { serial.Write(new byte[] { 0x1b, 0x5b, 0x42 }); }
+		public void WriteKeyDown() { Write(new byte[] { 0x1b, 0x5b, 0x42 }); }
 
 		// Write the right arrow key code
-		public void WriteKeyRight() { serial.Write(new byte[] { 0x1b, 0x5b, 0x43 }); }
+		public void WriteKeyRight() { Write(new byte[] { 0x1b, 0x5b, 0x43 }); }
 
 		// Write the left arrow key code
-		public void WriteKeyLeft() { serial.Write(new byte[] { 0x1b, 0x5b, 0x44 }); }
+		public void WriteKeyLeft() { Write(new byte[] { 0x1b, 0x5b, 0x44 }); }
 
 		// Write the home key code
-		public void WriteKeyHome() { serial.Write(new byte[] { 0x1b, 0x5b, 0x48 }); }
+		public void WriteKeyHome() { Write(new byte[] { 0x1b, 0x5b, 0x48 }); }
 
 		// Write the end key code
-		public void WriteKeyEnd() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4b }); }
+		public void WriteKeyEnd() { Write(new byte[] { 0x1b, 0x5b, 0x4b }); }
 
 		// Write the insert key code
-		public void WriteKeyInsert() { serial.Write(new byte[] { 0x1b, 0x5b, 0x40 }); }
+		public void WriteKeyInsert() { Write(new byte[] { 0x1b, 0x5b, 0x40 }); }
 
 		// Write the delete key code
-		public void WriteKeyDelete() { serial.Write(new byte[] { 0x1b, 0x5b, 0x50 }); }
+		public void WriteKeyDelete() { Write(new byte[] { 0x1b, 0x5b, 0x50 }); }
 
 		// Write the page up key code
-		public void WriteKeyPageUp() { serial.Write(new byte[] { 0x1b, 0x5b, 0x3f }); }
+		public void WriteKeyPageUp() { Write(new byte[] { 0x1b, 0x5b, 0x3f }); }
 
 		// Write the page down key code
-		public void WriteKeyPageDown() { serial.Write(new byte[] { 0x1b, 0x5b, 0x2f }); }
+		public void WriteKeyPageDown() { Write(new byte[] { 0x1b, 0x5b, 0x2f }); }
 
 		// Write the F1 key code
-		public void WriteKeyF1() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x50 }); }
+		public void WriteKeyF1() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x50 }); }
 
 		// Write the F2 key code
-		public void WriteKeyF2() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x51 }); }
+		public void WriteKeyF2() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x51 }); }
 
 		// Write the F3 key code
-		public void WriteKeyF3() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x77 }); }
+		public void WriteKeyF3() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x77 }); }
 
 		// Write the F4 key code
-		public void WriteKeyF4() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x78 }); }
+		public void WriteKeyF4() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x78 }); }
 
 		// Write the F5 key code
-		public void WriteKeyF5() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x74 }); }
+		public void WriteKeyF5() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x74 }); }
 
 		// Write the F6 key code
-		public void WriteKeyF6() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x75 }); }
+		public void WriteKeyF6() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x75 }); }
 
 		// Write the F7 key code
-		public void WriteKeyF7() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x71 }); }
+		public void WriteKeyF7() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x71 }); }
 
 		// Write the F8 key code
-		public void WriteKeyF8() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x72 }); }
+		public void WriteKeyF8() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x72 }); }
 
 		// Write the F9 key code
-		public void WriteKeyF9() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x70 }); }
+		public void WriteKeyF9() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x70 }); }
 
 		// Write the F10 key code
-		public void WriteKeyF10() { serial.Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x4d }); }
+		public void WriteKeyF10() { Write(new byte[] { 0x1b, 0x5b, 0x4f, 0x4d }); }
 
 		// Write a special key, press or release
 		public void WriteSpecialKey(bool press, ushort control, ushort key, ushort scan)

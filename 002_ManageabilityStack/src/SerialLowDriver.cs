@@ -285,7 +285,7 @@ namespace ManageabilityStack
                     serial.Write(new byte[] { text });
                 }
             }
-            else
+            else if (stream != null)
             {
                 try { stream.WriteByte(text); }
                 catch (System.IO.IOException) { }
@@ -305,7 +305,7 @@ namespace ManageabilityStack
                     lock (serial) { serial.Write(text); }
                 }
             }
-            else
+            else if (stream != null)
             {
                 byte[] buf = Encoding.UTF8.GetBytes(text);
                 try { stream.Write(buf, 0, buf.Length); }
@@ -322,7 +322,7 @@ namespace ManageabilityStack
                     serial.Write(buffer);
                 }
             }
-            else
+            else if (stream != null)
             {
                 try { stream.Write(buffer, 0, buffer.Length); }
                 catch (System.IO.IOException) { }
@@ -335,10 +335,7 @@ namespace ManageabilityStack
         /// <param name="code"></param>
         public void WriteEsc(Byte code)
         {
-            lock (serial)
-            {
-                serial.Write(new byte[] { 27, (byte)'[', code });
-            }
+            Write(new byte[] { 27, (byte)'[', code });
         }
 
         /// <summary>
@@ -348,10 +345,7 @@ namespace ManageabilityStack
         /// <param name="code"></param>
         public void WriteEsc(Byte code, String args)
         {
-            lock (serial)
-            {
-                serial.Write((char)27 + "[" + args + (char)code);
-            }
+            Write((char)27 + "[" + args + (char)code);
         }
 
         /// <summary>
@@ -361,10 +355,7 @@ namespace ManageabilityStack
         /// <param name="code"></param>
         public void WriteEsc(Byte code, Int32 arg)
         {
-            lock (serial)
-            {
-                serial.Write((char)27 + "[" + arg.ToString() + (char)code);
-            }
+            Write((char)27 + "[" + arg.ToString() + (char)code);
         }
 
         /// <summary>
@@ -375,11 +366,7 @@ namespace ManageabilityStack
         /// <param name="code"></param>
         public void WriteEsc(Byte code, Int32 arg1, Int32 arg2)
         {
-            lock (serial)
-            {
-                serial.Write((char)27 + "[" + arg1.ToString() + ";" + arg2.ToString() + (char)code);
-            }
-
+            Write((char)27 + "[" + arg1.ToString() + ";" + arg2.ToString() + (char)code);
         }
 
         /// <summary>
@@ -391,10 +378,7 @@ namespace ManageabilityStack
         /// <param name="code"></param>
         public void WriteEsc(Byte code, Int32 arg1, Int32 arg2, Int32 arg3)
         {
-            lock (serial)
-            {
-                serial.Write((char)27 + "[" + arg1.ToString() + ";" + arg2.ToString() + ";" + arg3.ToString() + (char)code);
-            }
+            Write((char)27 + "[" + arg1.ToString() + ";" + arg2.ToString() + ";" + arg3.ToString() + (char)code);
         }
 
         /// <summary>
@@ -404,7 +388,7 @@ namespace ManageabilityStack
         /// <param name="data"></param>
         public void WritePacket(int command, Byte[] data)
         {
-            WriteEsc((byte)'@', data.Length);
+            WriteEsc((byte)'@', command, data.Length);
             Write(data);
         }
 

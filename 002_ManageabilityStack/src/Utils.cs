@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -37,19 +38,42 @@ namespace ManageabilityStack
             }
         }
 
-        /// <summary>The object serialized in the data; null when the data holds none</summary>
-        public static object UnserializeBinary(byte[] data)
+        /// <summary>The object serialized in the data; null when the data holds none, or holds a type other than those given</summary>
+        public static object UnserializeBinary(byte[] data, params Type[] types)
         {
             using (MemoryStream stream = new MemoryStream(data))
             {
                 try
                 {
-                    return new BinaryFormatter().Deserialize(stream);
+                    return new BinaryFormatter { Binder = new TypesBinder(types) }.Deserialize(stream);
                 }
-                catch (System.Runtime.Serialization.SerializationException)
+                catch (SerializationException)
                 {
                     return null;
                 }
+            }
+        }
+
+        /// <summary>Lets the formatter make only the types given, found by their full names</summary>
+        private class TypesBinder : SerializationBinder
+        {
+            private readonly Type[] types;
+
+            public TypesBinder(Type[] types)
+            {
+                this.types = types;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in types)
+                {
+                    if (type.FullName == typeName)
+                    {
+                        return type;
+                    }
+                }
+                throw new SerializationException(typeName + " is not one of the types this data may hold");
             }
         }
 
@@ -59,15 +83,15 @@ namespace ManageabilityStack
             Clipboard.SetData(type.FullName, SerializeBinary(value));
         }
 
-        /// <summary>The value of that type on the clipboard; null when there is none</summary>
-        public static object UnSerializeFromClipboard(Type type)
+        /// <summary>The value of that type on the clipboard, made of the types given; null when there is none</summary>
+        public static object UnSerializeFromClipboard(Type type, params Type[] types)
         {
             byte[] data = Clipboard.GetData(type.FullName) as byte[];
             if (data == null)
             {
                 return null;
             }
-            object value = UnserializeBinary(data);
+            object value = UnserializeBinary(data, types);
             return type.IsInstanceOfType(value) ? value : null;
         }
 

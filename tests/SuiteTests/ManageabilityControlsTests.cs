@@ -191,6 +191,15 @@ namespace SuiteTests
 		}
 
 		[Fact]
+		public void SavedImagePathsThatAreNoFileNamesAreDropped()
+		{
+			Open(setup: t => { t.floppyImagePath = "floppy\0.img"; t.cdromImagePath = "cd\0.iso"; });
+			Assert.Null(terminal.floppyImagePath);
+			Assert.Null(terminal.cdromImagePath);
+			Assert.False(Get<ToolStripMenuItem>(terminal, "redirectToImageFileToolStripMenuItem1").Checked);
+		}
+
+		[Fact]
 		public void ChannelModeRunsOnAPlainTcpStream()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

@@ -143,6 +143,23 @@ namespace SuiteTests
 		}
 
 		[Fact]
+		public void LowDriverSendsEscapesAndPacketsWithTheirCommandOnAPlainStream()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			using (TcpClient client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+			using (TcpClient server = listener.AcceptTcpClient())
+			{
+				Type low = typeof(SerialHighDriver).Assembly.GetType("ManageabilityStack.SerialLowDriver");
+				object driver = Activator.CreateInstance(low, client.GetStream());
+				low.GetMethod("WriteEsc", new[] { typeof(byte), typeof(int) }).Invoke(driver, new object[] { (byte)'J', 2 });
+				low.GetMethod("WritePacket").Invoke(driver, new object[] { 5, Encoding.ASCII.GetBytes("abc") });
+				Assert.Equal("\x1b[2J\x1b[5;3@abc", Encoding.ASCII.GetString(Receive(server, 13)));
+			}
+			listener.Stop();
+		}
+
+		[Fact]
 		public void SerialSessionIsRefusedWhileTheInterfaceIsOff()
 		{
 			using (AmtSystem system = Connect())
@@ -273,6 +290,37 @@ namespace SuiteTests
 				ListView events = Get<ListView>(form, "eventListView");
 				ListViewItem identity = events.Items.Cast<ListViewItem>().First(item => item.SubItems[2].Text == "Get CIM_SoftwareIdentity");
 				Assert.Contains("Endpoint: Reference:AMT", ((AmtDebugForm.LogEventClass)identity.Tag).body);
+
+				// A date among a call's values is logged as a date
+				AmtDebugForm.LogWebCall("http://127.0.0.1/wsman", "Schedule", new object[] { new DateTime(2026, 12, 14) }, null);
+				Assert.Contains("Call Param 1: " + new DateTime(2026, 12, 14), AmtDebugForm.GetLastEvents(1));
+
+				// The visible events are saved to a file of their own while the log streams to another
+				string streamed = Path.GetTempFileName(), saved = Path.GetTempFileName() + ".csv";
+				AmtDebugForm.StartDebugLog(streamed);
+				SaveFileDialog dialog = Get<SaveFileDialog>(form, "saveFileDialog");
+				Func<string, object> part = name => typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+				System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+				answer.Tick += delegate
+				{
+					if (part("form") != null && ((Form)part("form")).Visible)
+					{
+						answer.Stop();
+						((ComboBox)part("fileNameComboBox")).Text = saved;
+						((Button)part("openSaveButton")).PerformClick();
+					}
+				};
+				answer.Start();
+				Get<ToolStripMenuItem>(form, "saveVisibleEventsToolStripMenuItem").PerformClick();
+				answer.Dispose();
+				AmtDebugForm.LogEvent(null, AmtDebugForm.EventType.Information, "after the save");
+				Assert.Contains("Get CIM_SoftwareIdentity", File.ReadAllText(saved));
+				Assert.DoesNotContain("after the save", File.ReadAllText(saved));
+				using (StreamReader log = new StreamReader(new FileStream(streamed, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+				{
+					Assert.Contains("after the save", log.ReadToEnd());
+				}
+				Get<ToolStripMenuItem>(form, "streamToFileToolStripMenuItem").PerformClick();
 				form.Close();
 			}
 		}

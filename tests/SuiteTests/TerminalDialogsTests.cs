@@ -88,7 +88,7 @@ namespace SuiteTests
 			Directory.CreateDirectory(folder);
 			try
 			{
-				File.WriteAllText(Path.Combine(folder, "a.txt"), "WaitFor \"Managed PC console\"\nSend \"first\\r\"\nIfOnScreen \"first\",\"skip\"\nSend \"never\\r\"\n:skip\nReset 4\n");
+				File.WriteAllText(Path.Combine(folder, "a.txt"), "WaitFor \"Managed PC console\"\n \t\nSend \"first\\r\"\nIfOnScreen \"first\",\"skip\"\nSend \"never\\r\"\n:skip\nReset 4\n");
 				Assert.True((bool)Call(scripting, "OpenScript", new FileInfo(Path.Combine(folder, "a.txt"))));
 				Assert.Equal(6, list.Items.Count);
 				Call(scripting, "SaveScript", new FileInfo(Path.Combine(folder, "b.scp")));
@@ -122,6 +122,9 @@ namespace SuiteTests
 
 				File.WriteAllText(Path.Combine(folder, "bad.scp"), "not a script");
 				Assert.Contains("This file is not a valid script.", Answering(DialogResult.OK, () => Assert.False((bool)Call(scripting, "OpenScript", new FileInfo(Path.Combine(folder, "bad.scp"))))));
+				// A type that no script holds is not made from the file
+				File.WriteAllBytes(Path.Combine(folder, "other.scp"), Utils.SerializeBinary(new Hashtable { { "commands", new ArrayList { new Version(1, 2) } } }));
+				Assert.Contains("This file is not a valid script.", Answering(DialogResult.OK, () => Assert.False((bool)Call(scripting, "OpenScript", new FileInfo(Path.Combine(folder, "other.scp"))))));
 			}
 			finally
 			{
