@@ -97,6 +97,19 @@ namespace SuiteTests
 		}
 
 		[Fact]
+		public void DroppedSessionThatIsNotReconnectedEndsInTheReadyState()
+		{
+			RemoteSessionForm form = Session();
+			Assert.Contains("Deseja tentar reconectar-se?", Answering(DialogResult.No, () =>
+			{
+				Get<System.Net.Sockets.TcpClient>(Get<VNCViewerControl>(form, "_viewerPanel"), "client").Client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+				Assert.True(PumpUntil(() => form.Text == "Desconectado"));
+				Pump(500);
+			}));
+			Assert.Equal("KVM_VIEWER_READY", Get<object>(form, "_lastState").ToString());
+		}
+
+		[Fact]
 		public void RedirectionPortSessionRunsThroughKVMLib()
 		{
 			device.Set("IPS_KVMRedirectionSettingData", "Is5900PortEnabled", "false");
@@ -297,6 +310,37 @@ namespace SuiteTests
 		}
 
 		[Fact]
+		public void WsmanRequestsGoThroughTheHttpProxyOnlyWhileCiraIsOn()
+		{
+			// The host is an address of this machine other than loopback, which a proxy is not bypassed for
+			Run("sh", "-c \"ip link del vproxy0; ip link add vproxy0 type veth peer name vproxy1 && ip addr add 10.213.9.1/24 dev vproxy0 && ip link set vproxy0 up\" 2>&1");
+			System.Net.Sockets.TcpListener proxy = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			proxy.Start();
+			int connections = 0;
+			new System.Threading.Thread(() => { try { while (true) { System.Net.Sockets.TcpClient client = proxy.AcceptTcpClient(); System.Threading.Interlocked.Increment(ref connections); client.Close(); } } catch (System.Net.Sockets.SocketException) { } }) { IsBackground = true }.Start();
+			Configuration.GetInstance().Basic.AmtHost = "10.213.9.1";
+			Configuration.GetInstance().Proxy.ProxyHostHttp = "127.0.0.1";
+			Configuration.GetInstance().Proxy.ProxyPortHttp = (ushort)((System.Net.IPEndPoint)proxy.LocalEndpoint).Port;
+			try
+			{
+				Configuration.GetInstance().Basic.CIRAEnable = true;
+				Assert.ThrowsAny<Exception>(() => WsmanOperation.GetInstance().GetCoreVersion());
+				int throughProxy = connections;
+				Assert.True(throughProxy > 0);
+				Configuration.GetInstance().Basic.CIRAEnable = false;
+				Assert.ThrowsAny<Exception>(() => WsmanOperation.GetInstance().GetCoreVersion());
+				Assert.Equal(throughProxy, connections);
+			}
+			finally
+			{
+				Configuration.GetInstance().Basic.CIRAEnable = false;
+				Configuration.GetInstance().Proxy.ProxyHostHttp = string.Empty;
+				proxy.Stop();
+				Run("ip", "link del vproxy0");
+			}
+		}
+
+		[Fact]
 		public void WirelessSessionFollowsTheRadioAndSetsTheLinkPreference()
 		{
 			WirelessControl.GetInstance().OnStateChanged = null;
@@ -325,6 +369,11 @@ namespace SuiteTests
 			Assert.True(PumpUntil(() => { lock (states) return states.Contains(WirelessConfigurationState.WIRELESS_CONTROL_STATE.OPERATION_IN_PROGRESS) && states.Last() == WirelessConfigurationState.WIRELESS_CONTROL_STATE.ENABLE; }));
 			Assert.True(PumpUntil(() => Get<TextBox>(form, "textBoxDescription").Text == "Sessão wireless em execução. Preferência de link: ME"));
 			shown.OnStateChanged -= listener;
+
+			// A closed window no longer follows the state that outlives it
+			form.Close();
+			System.Threading.Tasks.Task.Run(() => { shown.WirelessControlState = WirelessConfigurationState.WIRELESS_CONTROL_STATE.OPERATION_IN_PROGRESS; shown.Message = "closed"; }).Wait();
+			shown.WirelessControlState = WirelessConfigurationState.WIRELESS_CONTROL_STATE.ENABLE;
 		}
 	}
 }

@@ -146,7 +146,7 @@ namespace KVMControlApplication
 
         /// <summary>
         /// May be called from any thread. Off the UI thread it posts itself with BeginInvoke and
-        /// returns at once. The tooltip is set whether enabling or disabling.
+        /// returns at once. The tooltip tells of the running session, and is cleared when disabling.
         /// </summary>
         private void changeWirelessEnableState(bool enable)
         {
@@ -155,7 +155,7 @@ namespace KVMControlApplication
             else
             {
                 this.toolStripMenuItemWireless.Enabled = enable;
-                this.toolStripMenuItemWireless.ToolTipText = "Wireless em execução";
+                this.toolStripMenuItemWireless.ToolTipText = enable ? "Wireless em execução" : string.Empty;
                 this.toolStripMenuItemWireless.AutoToolTip = true;
             }
         }
@@ -534,11 +534,13 @@ namespace KVMControlApplication
                                 MessageBoxIcon.Question);
 
                             if (result == DialogResult.Yes)
+                            {
                                 this.toolStripButtonStart_Click(null, null);
-                            // Returning skips the final _lastState assignment. After a Yes, the
-                            // restarted session has already recorded CONNECTING, and this keeps it
-                            // from being overwritten with READY.
-                            return;
+                                // Returning skips the final _lastState assignment. The restarted
+                                // session has already recorded CONNECTING, and this keeps it from
+                                // being overwritten with READY; after a No, READY is recorded below.
+                                return;
+                            }
                         }
                         break;
                     // The menus and toolbar are disabled while connecting, so a second Start

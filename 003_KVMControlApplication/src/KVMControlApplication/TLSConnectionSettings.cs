@@ -343,17 +343,19 @@ namespace KVMControlApplication
             OpenFileDialog openFileDlg;
 
             openFileDlg = new OpenFileDialog();
-
-            openFileDlg.Title = "Selecionar autoridade certificadora raiz";
-            openFileDlg.Filter = "Arquivos CER (*.cer)|*.cer|Arquivos PEM (*.pem)|*.pem";
-
-            // If the file dialog is dismissed, the previously shown path is kept.
-            if (openFileDlg.ShowDialog() != DialogResult.OK)
+            using (openFileDlg)
             {
-                return;
-            }
+                openFileDlg.Title = "Selecionar autoridade certificadora raiz";
+                openFileDlg.Filter = "Arquivos CER (*.cer)|*.cer|Arquivos PEM (*.pem)|*.pem";
 
-            this.textBoxTrustedRootCertificate.Text = openFileDlg.FileName;
+                // If the file dialog is dismissed, the previously shown path is kept.
+                if (openFileDlg.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                this.textBoxTrustedRootCertificate.Text = openFileDlg.FileName;
+            }
         }
 
         private void amT_InnerButtonBrowseRemoteClientCertificate_Click(object sender, EventArgs e)
@@ -361,18 +363,20 @@ namespace KVMControlApplication
             OpenFileDialog openFileDlg;
 
             openFileDlg = new OpenFileDialog();
-
-            openFileDlg.Title = "Selecione certificado de cliente remoto";                                         
-            // The client certificate accepts only PEM files, while the root certificate also
-            // accepts CER.
-            openFileDlg.Filter = "Arquivos PEM (*.pem)|*.pem";
-
-            if (openFileDlg.ShowDialog() != DialogResult.OK)
+            using (openFileDlg)
             {
-                return;
-            }
+                openFileDlg.Title = "Selecione certificado de cliente remoto";                                         
+                // The client certificate accepts only PEM files, while the root certificate also
+                // accepts CER.
+                openFileDlg.Filter = "Arquivos PEM (*.pem)|*.pem";
 
-            this.textBoxRemoteClientCertificate.Text = openFileDlg.FileName;
+                if (openFileDlg.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                this.textBoxRemoteClientCertificate.Text = openFileDlg.FileName;
+            }
         }
 
         /// <summary>

@@ -130,6 +130,19 @@ namespace KVMControlApplication
         }
 
         /// <summary>
+        /// The shared state outlives the window, so the window lets go of its events when it
+        /// closes, and the timer stops posting ticks to it.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _advanceProgressBar.Stop();
+            WirelessConfigurationState.GetInstance().OnStateChanged -= new WirelessConfigurationState.StateChange(WirelessConfigurationForm_OnStateChanged);
+            WirelessConfigurationState.GetInstance().OnPreferenceChanged -= new WirelessConfigurationState.LinkPreferenceChanged(WirelessConfigurationForm_OnPreferenceChanged);
+            WirelessConfigurationState.GetInstance().OnMessageChanged -= new WirelessConfigurationState.MessageChange(WirelessConfigurationForm_OnMessageChanged);
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// The finalizer stops the timer so it stops posting ticks to this form.
         /// </summary>
         ~WirelessConfigurationForm()

@@ -41,8 +41,8 @@ namespace KVMControlApplication
                 _wsmanConnection.Password = Configuration.GetInstance().Basic.WindowsAuthentication ? "" : Configuration.GetInstance().Basic.AmtPassword;
                 _wsmanConnection.AuthenticationScheme = Configuration.GetInstance().Basic.WindowsAuthentication ? "Negotiate" : "Digest";
 
-                // The proxy is set only when CIRA is enabled. Turning CIRA off later does not
-                // clear a proxy address that was set earlier.
+                // The proxy is set only when CIRA is enabled; turning CIRA off later clears the
+                // proxy address when the settings are applied again.
                 if (Configuration.GetInstance().Basic.CIRAEnable)
                 {
                     _wsmanConnection.Options.ProxyAddress = "http://" + Configuration.GetInstance().Proxy.ProxyHostHttp + ":" +
@@ -94,6 +94,11 @@ namespace KVMControlApplication
                         _wsmanConnection.Options.ProxyUser = Configuration.GetInstance().Proxy.ProxyUsernameHttp;
                         _wsmanConnection.Options.ProxyPassword = Configuration.GetInstance().Proxy.ProxyPasswordHttp;
                     }
+                }
+                else
+                {
+                    // Without CIRA the requests go straight to the host, not through a proxy set before.
+                    _wsmanConnection.Options.ProxyAddress = string.Empty;
                 }
 
                 _wsmanConnection.Options.ClientCertificate = (System.Security.Cryptography.X509Certificates.X509Certificate)Configuration.GetInstance().Certificate.PersonalCertificateObj;

@@ -391,7 +391,11 @@ namespace Intel.Manageability.KVM
 
                     X509Certificate2 Certificate = new X509Certificate2(Encoding.ASCII.GetBytes(bufferContent));
 
-                    return Certificate.Subject;
+                    // Only the subject is kept, so the certificate's handle is released at once.
+                    using (Certificate)
+                    {
+                        return Certificate.Subject;
+                    }
                 }
             }
 
