@@ -61,10 +61,14 @@ namespace OSHelperWizard
                 File.WriteAllText(deploymentPath, final);
 
                 // The directive file must exist until makecab finishes, so deletion comes after
-                // the call returns; a failure inside makecab is reported only in the returned
-                // text, which is ignored here.
-                Command.executeCommand("makecab.exe", "/f " + Path.GetDirectoryName(Application.ExecutablePath) + "\\DeploymentFiles.dff");
+                // the call returns; a failure inside makecab is reported in the returned text,
+                // which is thrown on.
+                string output = Command.executeCommand("makecab.exe", "/f " + Path.GetDirectoryName(Application.ExecutablePath) + "\\DeploymentFiles.dff");
                 File.Delete(Path.GetDirectoryName(Application.ExecutablePath) + "\\DeploymentFiles.dff");
+                if (output.IndexOf("Error") >= 0)
+                {
+                    throw new Exception("makecab failed: " + output);
+                }
             }
             catch (Exception e)
             {

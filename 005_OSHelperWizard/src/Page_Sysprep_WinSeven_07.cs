@@ -152,7 +152,7 @@ namespace OSHelperWizard {
                     this.usersList = new string[1, 4];
                     usersList[0, 0] = tbName.Text;
                     usersList[0, 1] = tbPass.Text;
-                    usersList[0, 2] = this.items[cbGroup.SelectedIndex, 1];
+                    usersList[0, 2] = cbGroup.SelectedIndex >= 0 ? this.items[cbGroup.SelectedIndex, 1] : cbGroup.Text;
                     usersList[0, 3] = tbName.Text;
                 }
 

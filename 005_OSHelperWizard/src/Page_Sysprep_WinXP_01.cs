@@ -22,10 +22,9 @@ namespace OSHelperWizard
         public String getDeployCabLocation()
         {
             String fileLocation = tbCabLocation.Text;
-            // Only these four exact casings count, anywhere in the path. Any other text, including
-            // "Deploy.cab" or an empty box, is treated as a folder and gets "\DEPLOY.CAB"
-            // appended.
-            if (fileLocation.IndexOf("DEPLOY.CAB") < 0 && fileLocation.IndexOf("deploy.cab") < 0 && fileLocation.IndexOf("deploy.CAB") < 0 && fileLocation.IndexOf("DEPLOY.cab") < 0)
+            // The file name counts in any casing, anywhere in the path. Any other text, including
+            // an empty box, is treated as a folder and gets "\DEPLOY.CAB" appended.
+            if (fileLocation.IndexOf("DEPLOY.CAB", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 fileLocation = fileLocation + "\\DEPLOY.CAB";
             }

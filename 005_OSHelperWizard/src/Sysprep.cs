@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Security;
 using System.Windows.Forms;
 
 namespace OSHelperWizard
@@ -231,6 +232,12 @@ namespace OSHelperWizard
             {
                 logger.WriteLine("Exception: " + e.ToString());
                 error = true;
+            }
+            // Without its folder there is nowhere to write the INF.
+            if (error)
+            {
+                logger.Close();
+                return OSHelperWizard.Properties.Resources.strSysprepCompletionError;
             }
 
             // Copy the sysprep tools from wherever they are, from the deploy.cab
@@ -498,7 +505,7 @@ namespace OSHelperWizard
             tw.WriteLine("<TimeZone>" + _timeZoneCode + "</TimeZone>");
             if (_manualComputerName)
             {
-                tw.WriteLine("<ComputerName>" + _computerName + "</ComputerName>");
+                tw.WriteLine("<ComputerName>" + SecurityElement.Escape(_computerName) + "</ComputerName>");
             }
             else
             {
@@ -528,12 +535,12 @@ namespace OSHelperWizard
                 }
                 tw.WriteLine("<AutoLogon>");
                 tw.WriteLine("<Password>");
-                tw.WriteLine("<Value>" + _adminPass + "</Value>");
+                tw.WriteLine("<Value>" + SecurityElement.Escape(_adminPass) + "</Value>");
                 tw.WriteLine("<PlainText>true</PlainText>");
                 tw.WriteLine("</Password>");
                 tw.WriteLine("<Enabled>true</Enabled>");
                 tw.WriteLine("<LogonCount>" + _autoLoginCount + "</LogonCount>");
-                tw.WriteLine("<Username>" + _adminName + "</Username>");
+                tw.WriteLine("<Username>" + SecurityElement.Escape(_adminName) + "</Username>");
                 tw.WriteLine("</AutoLogon>");
             }
             // Order numbers set the run sequence. The wizard's executable is deleted first, then
@@ -574,7 +581,7 @@ namespace OSHelperWizard
                 // commands before them they run as 3 and 4, and user commands start at 5.
                 commandCount = commandCount + 2;
                 tw.WriteLine("<SynchronousCommand wcm:action=\"add\">");
-                tw.WriteLine("<CommandLine>cscript //b c:\\windows\\system32\\slmgr.vbs /ipk " + _productKey + "</CommandLine>");
+                tw.WriteLine("<CommandLine>cscript //b c:\\windows\\system32\\slmgr.vbs /ipk " + SecurityElement.Escape(_productKey) + "</CommandLine>");
                 tw.WriteLine("<Order>" + (commandCount - 1) + "</Order>");
                 tw.WriteLine("<RequiresUserInput>false</RequiresUserInput>");
                 tw.WriteLine("</SynchronousCommand>");
@@ -591,7 +598,7 @@ namespace OSHelperWizard
                 for (int i = 0; i < _oneTimeCommands.Length; i++)
                 {
                     tw.WriteLine("<SynchronousCommand wcm:action=\"add\">");
-                    tw.WriteLine("<CommandLine>" + _oneTimeCommands[i] + "</CommandLine>");
+                    tw.WriteLine("<CommandLine>" + SecurityElement.Escape(_oneTimeCommands[i]) + "</CommandLine>");
                     // User commands are numbered after everything written so far. With a product
                     // key and two commands they get 5 and 6; without a key they get 3 and 4.
                     tw.WriteLine("<Order>" + (i + 1 + commandCount) + "</Order>");
@@ -620,7 +627,7 @@ namespace OSHelperWizard
             tw.WriteLine("</OOBE>");
             tw.WriteLine("<UserAccounts>");
             tw.WriteLine("<AdministratorPassword>");
-            tw.WriteLine("<Value>" + _adminPass + "</Value>");
+            tw.WriteLine("<Value>" + SecurityElement.Escape(_adminPass) + "</Value>");
             tw.WriteLine("<PlainText>true</PlainText>");
             tw.WriteLine("</AdministratorPassword>");
             tw.WriteLine("<LocalAccounts>");
@@ -642,15 +649,15 @@ namespace OSHelperWizard
                 tw.WriteLine("</LocalAccounts>");
                 tw.WriteLine("<DomainAccounts>");
                 tw.WriteLine("<DomainAccountList wcm:action=\"add\">");
-                tw.WriteLine("<Domain>" + _domainName + "</Domain>");
+                tw.WriteLine("<Domain>" + SecurityElement.Escape(_domainName) + "</Domain>");
                 // _userList.Length counts every cell of the two-dimensional array, so dividing by
                 // 4 gives the row count when each row has four columns (0 name, 1 password, 2
                 // group, 3 display name). For example, 3 users × 4 columns = 12 cells, so 3 rows.
                 for (int i = 0; i < _userList.Length / 4; i++)
                 {
                     tw.WriteLine("<DomainAccount wcm:action=\"add\">");
-                    tw.WriteLine("<Name>" + _userList[i, 0] + "</Name>");
-                    tw.WriteLine("<Group>" + _userList[i, 2] + "</Group>");
+                    tw.WriteLine("<Name>" + SecurityElement.Escape(_userList[i, 0]) + "</Name>");
+                    tw.WriteLine("<Group>" + SecurityElement.Escape(_userList[i, 2]) + "</Group>");
                     tw.WriteLine("</DomainAccount>");
                 }
                 tw.WriteLine("</DomainAccountList>");
@@ -664,19 +671,19 @@ namespace OSHelperWizard
                 {
                     tw.WriteLine("<LocalAccount wcm:action=\"add\">");
                     tw.WriteLine("<Password>");
-                    tw.WriteLine("<Value>" + _userList[i, 1] + "</Value>");
+                    tw.WriteLine("<Value>" + SecurityElement.Escape(_userList[i, 1]) + "</Value>");
                     tw.WriteLine("<PlainText>true</PlainText>");
                     tw.WriteLine("</Password>");
-                    tw.WriteLine("<DisplayName>" + _userList[i, 3] + "</DisplayName>");
-                    tw.WriteLine("<Group>" + _userList[i, 2] + "</Group>");
-                    tw.WriteLine("<Name>" + _userList[i, 0] + "</Name>");
+                    tw.WriteLine("<DisplayName>" + SecurityElement.Escape(_userList[i, 3]) + "</DisplayName>");
+                    tw.WriteLine("<Group>" + SecurityElement.Escape(_userList[i, 2]) + "</Group>");
+                    tw.WriteLine("<Name>" + SecurityElement.Escape(_userList[i, 0]) + "</Name>");
                     tw.WriteLine("</LocalAccount>");
                 }
                 tw.WriteLine("</LocalAccounts>");
             }
             tw.WriteLine("</UserAccounts>");
-            tw.WriteLine("<RegisteredOrganization>" + _organization + "</RegisteredOrganization>");
-            tw.WriteLine("<RegisteredOwner>" + _name + "</RegisteredOwner>");
+            tw.WriteLine("<RegisteredOrganization>" + SecurityElement.Escape(_organization) + "</RegisteredOrganization>");
+            tw.WriteLine("<RegisteredOwner>" + SecurityElement.Escape(_name) + "</RegisteredOwner>");
             tw.WriteLine("<TimeZone>" + _timeZoneCode + "</TimeZone>");
             tw.WriteLine("</component>");
             tw.WriteLine("</settings>");
@@ -690,7 +697,12 @@ namespace OSHelperWizard
             {
                 // The answer file is passed by its temp path, so it must already be closed and
                 // complete at this point.
-                Command.executeCommand("C:\\Windows\\system32\\sysprep\\sysprep /quiet /generalize /oobe /shutdown /unattend:\"" + tempPath + "\"");
+                String output = Command.executeCommand("C:\\Windows\\system32\\sysprep\\sysprep /quiet /generalize /oobe /shutdown /unattend:\"" + tempPath + "\"");
+                // As for XP, any "Error" or "error" in sysprep's output counts as failure.
+                if (output.IndexOf("Error") >= 0 || output.IndexOf("error") >= 0)
+                {
+                    return OSHelperWizard.Properties.Resources.strErrorRunningSysPrep;
+                }
                 return OSHelperWizard.Properties.Resources.strConfigFileCreatedAndWillShutdown;
             }
             else

@@ -111,10 +111,11 @@ namespace OSHelperWizard
             {
                 using (Process p = Process.Start(processStartInfo))
                 {
-                    // stdout is read to the end before stderr, so a child that fills the stderr
-                    // pipe first can block both processes.
+                    // stderr is read alongside stdout, so a child that fills the stderr pipe first
+                    // cannot block both processes.
+                    System.Threading.Tasks.Task<String> stdErrRead = p.StandardError.ReadToEndAsync();
                     log.WriteLine(p.StandardOutput.ReadToEnd());
-                    String stdErr = p.StandardError.ReadToEnd();
+                    String stdErr = stdErrRead.Result;
                     if (!String.IsNullOrEmpty(stdErr))
                     {
                         log.WriteLine("Errors:");
@@ -137,10 +138,9 @@ namespace OSHelperWizard
         public void createWinpeCD(Configuration configuration)
         {
             this._configuration = configuration;
-            // DoWork gets another handler on each call and none is ever removed, so a second call
-            // on the same instance runs every build method subscribed so far, in subscription
-            // order. When the worker is busy, the call only requests cancellation and starts
-            // nothing.
+            // DoWork gets this build's handler; RunWorkerCompleted removes every handler, so a
+            // later call runs only its own build. When the worker is busy, the call only requests
+            // cancellation and starts nothing.
             m_AsyncWorker.DoWork += new DoWorkEventHandler(bwCreateWinpeCD);
             if (m_AsyncWorker.IsBusy)
                 m_AsyncWorker.CancelAsync();
@@ -151,8 +151,8 @@ namespace OSHelperWizard
         public void createWinpeUSB(Configuration configuration)
         {
             this._configuration = configuration;
-            // As in createWinpeCD, the handler is added whatever IsBusy says, so it stays
-            // subscribed even if this call only cancels.
+            // As in createWinpeCD, the handler is added whatever IsBusy says; a busy run's
+            // completion removes it again.
             m_AsyncWorker.DoWork += new DoWorkEventHandler(bwCreateWinpeUSB);
             if (m_AsyncWorker.IsBusy)
                 m_AsyncWorker.CancelAsync();
@@ -163,7 +163,7 @@ namespace OSHelperWizard
         public void createWinpeELBEFEN(Configuration configuration)
         {
             this._configuration = configuration;
-            // As in createWinpeCD, handlers pile up across calls on one instance.
+            // As in createWinpeCD, the completion removes the handler.
             m_AsyncWorker.DoWork += new DoWorkEventHandler(bwCreateWinpeELBEFEN);
             if (m_AsyncWorker.IsBusy)
                 m_AsyncWorker.CancelAsync();
@@ -174,7 +174,7 @@ namespace OSHelperWizard
         public void createWinpePxe(GenericConfiguration configuration)
         {
             this._genericConfiguration = configuration;
-            // As in createWinpeCD, handlers pile up across calls on one instance.
+            // As in createWinpeCD, the completion removes the handler.
             m_AsyncWorker.DoWork += new DoWorkEventHandler(bwCreateWinpePxe);
             if (m_AsyncWorker.IsBusy)
                 m_AsyncWorker.CancelAsync();
@@ -201,14 +201,13 @@ namespace OSHelperWizard
             string drivers1 = (string)_genericConfiguration.GetConfiguration("Drivers1");
             string drivers2 = (string)_genericConfiguration.GetConfiguration("Drivers2");
             string drivers3 = (string)_genericConfiguration.GetConfiguration("Drivers3");
-            _error = false;
+            _error = _driver = false;
 
             String logPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + @"\OSHelperWizard.log";
             // The log is rewritten on each run; all four build methods use this same path.
             File.Delete(logPath);
             TextWriter log = new StreamWriter(logPath);
-            // Missing parameters only set _error and log a line; the build still goes on, and on
-            // success the final text becomes the error message because _error is checked last.
+            // Missing parameters end the build at once, with the log closed.
             if (String.IsNullOrEmpty(_AIKLocation) ||
                 String.IsNullOrEmpty(multicastAddress) ||
                 String.IsNullOrEmpty(multicastPort) ||
@@ -216,6 +215,9 @@ namespace OSHelperWizard
             {
                 log.WriteLine("Invalid parameters for the creation of the Windows PE image for boot via PXE.");
                 _error = true;
+                _finishText = Properties.Resources.strSysprepErrorImage;
+                log.Close();
+                return;
             }
 
           // 0. Create cabinets
@@ -439,7 +441,7 @@ namespace OSHelperWizard
                     else if (drivers1FinishText.IndexOf("Exception") >= 0)
                     {
                         // DISM failed to run, fall back to peimg
-                        drivers1FinishText = Command.executeCommand("peimg", "/inf=" + drivers1 + "*.inf " + buildLocation + "\\mount\\windows");
+                        drivers1FinishText = Command.executeCommand("peimg", "/inf=" + drivers1 + "\\*.inf " + buildLocation + "\\mount\\windows");
                         if (drivers1FinishText.IndexOf("Error") >= 0)
                         {
                             _driver = true;
@@ -457,7 +459,7 @@ namespace OSHelperWizard
                     else if (drivers2FinishText.IndexOf("Exception") >= 0)
                     {
                         // DISM failed to run, fall back to peimg
-                        drivers2FinishText = Command.executeCommand("peimg", "/inf=" + drivers2 + "*.inf " + buildLocation + "\\mount\\windows");
+                        drivers2FinishText = Command.executeCommand("peimg", "/inf=" + drivers2 + "\\*.inf " + buildLocation + "\\mount\\windows");
                         if (drivers2FinishText.IndexOf("Error") >= 0)
                         {
                             _driver = true;
@@ -475,7 +477,7 @@ namespace OSHelperWizard
                     else if (drivers3FinishText.IndexOf("Exception") >= 0)
                     {
                         // DISM failed to run, fall back to peimg
-                        drivers3FinishText = Command.executeCommand("peimg", "/inf=" + drivers3 + "*.inf " + buildLocation + "\\mount\\windows");
+                        drivers3FinishText = Command.executeCommand("peimg", "/inf=" + drivers3 + "\\*.inf " + buildLocation + "\\mount\\windows");
                         if (drivers3FinishText.IndexOf("Error") >= 0)
                         {
                             _driver = true;
@@ -564,8 +566,7 @@ namespace OSHelperWizard
                 return;
             }
 
-            // _error can only be true here if the parameter check failed, since every later
-            // failure returns early.
+            // Every failure returns early, so _error is false here.
             if (_error)
             {
                 _finishText = Properties.Resources.strSysprepErrorImage;
@@ -682,8 +683,8 @@ namespace OSHelperWizard
 
         /// <summary>
         /// Adds drivers from the up to three configured folders; an empty string skips that folder.
-        /// Any "Error" output sets _driver and closes the log through reportFatalFailure. Callers
-        /// ignore the return value and still write to the log after this.
+        /// Any "Error" output sets _driver and is logged; the build goes on, and its callers still
+        /// unmount and write to the log, so it ends with the driver warning.
         /// </summary>
         private bool installPEDrivers(int progressPerc, BackgroundWorker bwAsync, string location, TextWriter tw)
         {
@@ -730,14 +731,14 @@ namespace OSHelperWizard
             }
             if (_driver)
             {
-                reportFatalFailure(bwAsync, tw, "Error injecting drivers into WinPE image");
+                tw.WriteLine("Error injecting drivers into WinPE image");
             }
             return !_driver;
         }
         /// <summary>
         /// CD build: copy WinPE, add drivers as chosen between mount and commit, then let
         /// MakeWinPEMedia /ISO write winpe.iso next to the working folder and remove the folder. A
-        /// failed ISO step is only logged and does not set _error.
+        /// failed ISO step is logged and sets _error.
         /// </summary>
         private void bwCreateWinpeCD(object sender, DoWorkEventArgs e)
         {
@@ -746,7 +747,7 @@ namespace OSHelperWizard
             _AIKLocation = _configuration.getAikLocation();
             string location = _configuration.getLocation();
             bool drivers = _configuration.getDrivers();
-            _error = false;
+            _error = _driver = false;
 
             String logPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + @"\OSHelperWizard.log";
             File.Delete(logPath);
@@ -769,8 +770,7 @@ namespace OSHelperWizard
                     return;
                 }
 
-                // After a driver failure the log is closed, so umountPE's later writes hit a
-                // closed writer.
+                // A driver failure is only a warning, so the image is still committed.
                 installPEDrivers(51, worker, location, tw);
 
                 if (!umountPE(73, worker, location, tw))
@@ -795,6 +795,7 @@ namespace OSHelperWizard
             else
             {
                 tw.WriteLine("Failed to create ISO file.");
+                _error = true;
             }
             _progressText = "( " + Convert.ToString(89) + "% ) Removing unnecessary files...";
             worker.ReportProgress(89);
@@ -844,7 +845,7 @@ namespace OSHelperWizard
             string winpeWorkingDir = Path.Combine(Path.GetTempPath(), "WinpeTemp\\");
             bool drivers = _configuration.getDrivers();
 
-            _error = false;
+            _error = _driver = false;
 
             String logPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + @"\OSHelperWizard.log";
             File.Delete(logPath);
@@ -887,6 +888,7 @@ namespace OSHelperWizard
             else
             {
                 tw.WriteLine("Failed to create USB memory stick file.");
+                _error = true;
             }
 
             _progressText = "( " + Convert.ToString(89) + "% ) Removing unnecessary files...";
@@ -941,7 +943,7 @@ namespace OSHelperWizard
             string drivers2Location = _configuration.getDriversLocation2();
             string drivers3Location = _configuration.getDriversLocation3();
             bool drivers = _configuration.getDrivers();
-            _error = false;
+            _error = _driver = false;
 
             String logPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + @"\OSHelperWizard.log";
             File.Delete(logPath);
@@ -1037,13 +1039,17 @@ namespace OSHelperWizard
             if (!umountPE(78, worker, location, tw))
             {
                 winPEElbefenFinishText();
+                // umountPE closed the log on its own failure, not on an earlier step's.
+                tw.Close();
                 return;
             }
             _progressText = "( 80% ) Copying winpe\\media\\sources\\boot.wim...";
             worker.ReportProgress(80);
             try
             {
-                // Move, not copy; the loose boot.wim would be removed with gopath anyway.
+                // Move, not copy; the loose boot.wim would be removed with gopath anyway. An image
+                // of an earlier run in the same folder is replaced.
+                File.Delete(FolderUtils.Local(Path.Combine(location, @"winpe.wim")));
                 File.Move(FolderUtils.Local(Path.Combine(location, @"winpe\media\sources\boot.wim")), FolderUtils.Local(Path.Combine(location, @"winpe.wim")));
             }
             catch (Exception ex)
@@ -1094,6 +1100,16 @@ namespace OSHelperWizard
         /// </summary>
         private void bwAsync_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            m_AsyncWorker.DoWork -= new DoWorkEventHandler(bwCreateWinpeCD);
+            m_AsyncWorker.DoWork -= new DoWorkEventHandler(bwCreateWinpeUSB);
+            m_AsyncWorker.DoWork -= new DoWorkEventHandler(bwCreateWinpeELBEFEN);
+            m_AsyncWorker.DoWork -= new DoWorkEventHandler(bwCreateWinpePxe);
+            // A build that ended in an exception is a failed build, whatever text it left.
+            if (e.Error != null)
+            {
+                _error = true;
+                _finishText = Properties.Resources.strSysprepErrorImage;
+            }
             _pageFinish.setTitle(_finishText);
 
             if (_error)

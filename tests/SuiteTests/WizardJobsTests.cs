@@ -113,29 +113,69 @@ namespace SuiteTests
 				Assert.Contains("boot     wim", Run("mdir", "-i E: ::/sources"));
 				Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "WinpeTemp")));
 			});
+
+			// A driver folder without drivers: the drive is still made, with the driver warning
+			string noDrivers = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(noDrivers);
+			RunWizard("rbWindowsPE", wizard =>
+			{
+				Next(wizard, "rbWinpeUSB");
+				Page<TextBox>(wizard, "pageWindowsPeUsbConfiguration", "tbFlashLocation").Text = "E:";
+				Page<CheckBox>(wizard, "pageWindowsPeUsbConfiguration", "ckAddDrivers").Checked = true;
+				Page<TextBox>(wizard, "pageWindowsPeUsbConfiguration", "tbDriversLocation1").Text = noDrivers;
+				Assert.Equal("You sysprep.xml was successfullt created and sysprep exited scceussfully.", Build(wizard, DialogResult.Yes));
+				Assert.Contains("boot     wim", Run("mdir", "-i E: ::/sources"));
+			});
+
+			// A drive that the PC does not have
+			RunWizard("rbWindowsPE", wizard =>
+			{
+				Next(wizard, "rbWinpeUSB");
+				Page<TextBox>(wizard, "pageWindowsPeUsbConfiguration", "tbFlashLocation").Text = "F:";
+				Assert.Equal(">> There was an error while trying to re-pack this image, please review logs and try again.", Build(wizard, DialogResult.Yes));
+			});
 		}
 
 		[Fact]
 		public void RuntimeBootImageGetsTheRuntimeClientItsSettingsAndBootFiles()
 		{
-			RunWizard("rbWindowsPE", wizard =>
+			void Fill(Wizard wizard, string runtime)
 			{
 				Next(wizard);
-				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbElbefenLocation").Text = "C:\\Program Files\\Runtime";
+				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbElbefenLocation").Text = runtime;
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbWinpeLocation").Text = "C:\\RT\\Out";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass1").Text = "pw";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbPass2").Text = "pw";
 				Page<TextBox>(wizard, "pageWindowsPeElbefenConfiguration", "tbServerAddress").Text = "127.0.0.1:8080";
+			}
 
-				Assert.StartsWith("Last OS was successfully re-packed", Build(wizard));
-				string output = Path.GetFullPath("C:/RT/Out");
-				string entries = ImageEntries(Path.Combine(output, "winpe.wim"));
-				Assert.Contains("Windows/System32/OSdeploy.ini", entries);
-				foreach (string file in new[] { "bcdedit.exe", "bootmgr.exe", "pxeboot.n12" })
+			// A second run into the same folder replaces the image of the first
+			for (int run = 1; run <= 2; run++)
+			{
+				RunWizard("rbWindowsPE", wizard =>
 				{
-					Assert.True(File.Exists(Path.Combine(output, "winpeboot", file)), file);
-				}
-				Assert.False(Directory.Exists(Path.Combine(output, "winpe")));
+					Fill(wizard, "C:\\Program Files\\Runtime");
+
+					Assert.StartsWith("Last OS was successfully re-packed", Build(wizard));
+					string output = Path.GetFullPath("C:/RT/Out");
+					string entries = ImageEntries(Path.Combine(output, "winpe.wim"));
+					Assert.Contains("Windows/System32/OSdeploy.ini", entries);
+					foreach (string file in new[] { "bcdedit.exe", "bootmgr.exe", "pxeboot.n12" })
+					{
+						Assert.True(File.Exists(Path.Combine(output, "winpeboot", file)), file);
+					}
+					Assert.False(Directory.Exists(Path.Combine(output, "winpe")));
+				});
+			}
+
+			// A runtime folder that is not there: the error is shown, and the log is written to its end
+			RunWizard("rbWindowsPE", wizard =>
+			{
+				Fill(wizard, "C:\\Program Files\\None\\");
+
+				Assert.Equal(">> There was an error while trying to re-pack this image, please review logs and try again.", Build(wizard));
+				string log = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "/OSHelperWizard.log";
+				Assert.Contains("Unmounting Windows PE image...", File.ReadAllText(log));
 			});
 		}
 
@@ -253,7 +293,7 @@ namespace SuiteTests
 			{
 				Next(wizard, "rbWinSeven");
 				Next(wizard, "rbX86");
-				Page<TextBox>(wizard, "pageSysprepWinSeven_02", "tbName").Text = "Ana Souza";
+				Page<TextBox>(wizard, "pageSysprepWinSeven_02", "tbName").Text = "Ana & Bia <Souza>";
 				Next(wizard);
 				Page<ComboBox>(wizard, "pageSysprepWinSeven_03", "cbTimeZone").SelectedIndex = 8;
 				Next(wizard);
@@ -262,7 +302,14 @@ namespace SuiteTests
 				Next(wizard, "rbManualComputerName");
 				Page<TextBox>(wizard, "pageSysprepWinSeven_06", "tbAdminPass1").Text = "s3cret";
 				Page<TextBox>(wizard, "pageSysprepWinSeven_06", "tbAdminPass2").Text = "s3cret";
-				for (int page = 6; page <= 11; page++)
+				Next(wizard);
+				// The first user, in a group typed into the list
+				Page<TextBox>(wizard, "pageSysprepWinSeven_07", "tbName").Text = "lab";
+				Page<TextBox>(wizard, "pageSysprepWinSeven_07", "tbPass").Text = "pw";
+				Page<ComboBox>(wizard, "pageSysprepWinSeven_07", "cbGroup").SelectedIndex = -1;
+				Page<ComboBox>(wizard, "pageSysprepWinSeven_07", "cbGroup").Text = "Lab Users";
+				Page<Button>(wizard, "pageSysprepWinSeven_07", "btnAddCommand").PerformClick();
+				for (int page = 7; page <= 11; page++)
 				{
 					Next(wizard);
 				}
@@ -270,7 +317,8 @@ namespace SuiteTests
 				Assert.StartsWith("Unattend file created! Sysprep will run", Get<string>(wizard, "result"));
 				string xml = File.ReadAllText(Path.Combine(Path.GetTempPath(), "sysprep.xml"));
 				Assert.Contains("processorArchitecture=\"x86\"", xml);
-				Assert.Contains("<RegisteredOwner>Ana Souza</RegisteredOwner>", xml);
+				Assert.Contains("<RegisteredOwner>Ana &amp; Bia &lt;Souza&gt;</RegisteredOwner>", xml);
+				Assert.Contains("<Group>Lab Users</Group>", xml);
 				Assert.Contains("<TimeZone>E. South America Standard Time</TimeZone>", xml);
 				Assert.Contains("<ComputerName>LAB-02</ComputerName>", xml);
 				Assert.DoesNotContain("slmgr.vbs /ipk", xml);
