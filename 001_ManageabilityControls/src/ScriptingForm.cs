@@ -224,8 +224,8 @@ namespace ManageabilityControls
                 changeRunIndex(-1);
                 foreach (string rawline in lines)
                 {
-                    if (rawline.Trim().Length == 0) continue;
                     string line = rawline.Trim();
+                    if (line.Length == 0) continue;
                     if (line[0] == ':')
                     {
                         AddCommand(new ScriptCommand(ScriptCommands.Label, line.Substring(1), null, 0, 0));

@@ -49,7 +49,7 @@ namespace MulticastLibrary
 		public void Start()
 		{
 			// A transfer that runs already is kept, so no second worker is left running beside it.
-			if( WorkerThread != null && WorkerThread.IsBusy )
+			if( IsRunning() )
 			{
 				return;
 			}
@@ -106,7 +106,7 @@ namespace MulticastLibrary
 		public void Stop()
 		{
 			// Before the first Start there is no worker, and until the worker runs there is no uftp.
-			if( WorkerThread != null && WorkerThread.IsBusy )
+			if( IsRunning() )
 			{
 				WorkerThread.CancelAsync();
 			}
