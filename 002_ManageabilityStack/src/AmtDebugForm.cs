@@ -527,7 +527,7 @@ namespace ManageabilityStack
             {
                 // Cloned so that replacing element 0 does not change the caller's array.
                 returnparams = (object[])returnparams.Clone();
-                returnparams[0] = (AmtCallStatus)(int)(uint)returnparams[0];
+                returnparams[0] = (AmtCallStatus)(uint)returnparams[0];
                 call = call + " - " + ((AmtCallStatus)returnparams[0]).ToString();
             }
             // A null returnparams marks an attempt. An empty array still counts as a completed
@@ -554,7 +554,7 @@ namespace ManageabilityStack
         /// enums use ToString, and arrays of byte, int and uint go on one line. Other arrays and
         /// classes recurse with the indent grown by two spaces.
         /// </summary>
-        public static string ObjectToString(string ident, object o)
+        public static string ObjectToString(string indent, object o)
         {
             if (o == null) { return "Null"; }
             Type t = o.GetType();
@@ -590,26 +590,26 @@ namespace ManageabilityStack
             else if (t.IsArray == true)
             {
                 string str = "ARRAY\r\n";
-                str = str + ident + "{\r\n";
+                str = str + indent + "{\r\n";
                 Array a = (Array)o;
                 for (int i = 0; i < a.GetLength(0); i++)
                 {
-                    str = str + ObjectToString(ident + "  ", a.GetValue(i)) + "\r\n";
+                    str = str + ObjectToString(indent + "  ", a.GetValue(i)) + "\r\n";
                 }
-                str = str + ident + "}";
+                str = str + indent + "}";
                 return str;
             }
             else
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-                sb.AppendFormat("CLASS \"{0}\"\r\n{1}", t.Name, ident);
+                sb.AppendFormat("CLASS \"{0}\"\r\n{1}", t.Name, indent);
                 sb.Append("{\r\n");
 
                 FieldInfo[] fis = t.GetFields();
                 foreach (FieldInfo fi in fis)
                 {
-                    sb.AppendFormat("{0}  {1} = {2}\r\n", ident, fi.Name, ObjectToString(ident + "  ", fi.GetValue(o)));
+                    sb.AppendFormat("{0}  {1} = {2}\r\n", indent, fi.Name, ObjectToString(indent + "  ", fi.GetValue(o)));
                 }
 
                 PropertyInfo[] pis = t.GetProperties();
@@ -619,20 +619,20 @@ namespace ManageabilityStack
                     {
                         // A property getter that throws is reported as "(???)" so the rest of the
                         // object is still dumped.
-                        sb.AppendFormat("{0}  {1} = {2}\r\n", ident, pi.Name, ObjectToString(ident + "  ", pi.GetValue(o, null)));
+                        sb.AppendFormat("{0}  {1} = {2}\r\n", indent, pi.Name, ObjectToString(indent + "  ", pi.GetValue(o, null)));
                     }
                     catch (System.Reflection.TargetInvocationException)
                     {
-                        sb.AppendFormat("{0}  {1} = (???)\r\n", ident, pi.Name);
+                        sb.AppendFormat("{0}  {1} = (???)\r\n", indent, pi.Name);
                     }
                 }
 
-                sb.Append(ident).Append("}");
+                sb.Append(indent).Append("}");
                 return sb.ToString();
             }
         }
 
-        private static string WsManObjectToString(string ident, object o)
+        private static string WsManObjectToString(string indent, object o)
         {
             FieldInfo[] fields = o.GetType().GetFields();
             StringBuilder sb = new StringBuilder();
@@ -686,7 +686,7 @@ namespace ManageabilityStack
                     val = v;
                 }
 
-                sb.AppendFormat("{0}{1}: {2}\r\n", ident, fi.Name, val);
+                sb.AppendFormat("{0}{1}: {2}\r\n", indent, fi.Name, val);
             }
 
             return sb.ToString();
@@ -848,7 +848,7 @@ namespace ManageabilityStack
                         FileInfo fileInfo = new FileInfo(saveFileDialog.FileName);
                         // A ".csv" extension, in any case, selects CSV rows. Any other extension
                         // selects the text log format.
-                        OutputFileStreamCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0) ? true : false;
+                        OutputFileStreamCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0);
                     }
                     catch (Exception) { MessageBox.Show(this, "Unable to open file", "Save Events", MessageBoxButtons.OK, MessageBoxIcon.Error); OutputFileStream = null; }
                 }
@@ -890,7 +890,7 @@ namespace ManageabilityStack
                 {
                     saveStream = new System.IO.FileStream(saveFileDialog.FileName, System.IO.FileMode.Create);
                     FileInfo fileInfo = new FileInfo(saveFileDialog.FileName);
-                    saveCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0) ? true : false;
+                    saveCsv = (string.Compare(fileInfo.Extension, ".csv", true) == 0);
                 }
                 catch (Exception) { MessageBox.Show(this, "Unable to open file", "Save Events", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
 

@@ -92,7 +92,7 @@ namespace ManageabilityStack
 				// the exit flag, then detaches and disposes the driver even if it is still
 				// running.
 				while (serialThread.IsAlive && retry++ < 20) {
-					Thread.Sleep(PACKET_SIZE);
+					Thread.Sleep(50);
 				}
 				serialThread = null;
 

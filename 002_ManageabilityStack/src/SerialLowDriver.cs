@@ -248,9 +248,9 @@ namespace ManageabilityStack
                     }
                     else
                     {
-                        int[] fret = new int[escNumberPtr + 1];
-                        Array.Copy(this.escNumber, fret, escNumberPtr + 1);
-                        if (this.ProcessEscapeEvent != null) this.ProcessEscapeEvent(this, b, fret);
+                        int[] escArgs = new int[escNumberPtr + 1];
+                        Array.Copy(this.escNumber, escArgs, escNumberPtr + 1);
+                        if (this.ProcessEscapeEvent != null) this.ProcessEscapeEvent(this, b, escArgs);
                         termstate = 0;
                     }
                     break;
@@ -302,7 +302,7 @@ namespace ManageabilityStack
             {
                 lock (serial)
                 {
-                    lock (serial) { serial.Write(text); }
+                    serial.Write(text);
                 }
             }
             else if (stream != null)
