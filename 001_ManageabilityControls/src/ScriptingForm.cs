@@ -195,7 +195,7 @@ namespace ManageabilityControls
                     MessageBox.Show(this, Resources.ErrorLoadingScript, Resources.Script, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                ArrayList cmds = (ArrayList)script[(object)"commands"];
+                ArrayList cmds = (ArrayList)script["commands"];
                 scriptingListView.BeginUpdate();
                 scriptingListView.Items.Clear();
                 changeRunIndex(-1);
@@ -232,14 +232,14 @@ namespace ManageabilityControls
                     }
                     else
                     {
-                        int splist = line.IndexOf(" ");
+                        int spaceIndex = line.IndexOf(" ");
                         string command = null;
                         string[] args = null;
-                        if (splist < 0) { command = line; }
+                        if (spaceIndex < 0) { command = line; }
                         else
                         {
-                            command = line.Substring(0, splist);
-                            args = SplitQuoatsCommand(line.Substring(splist + 1));
+                            command = line.Substring(0, spaceIndex);
+                            args = SplitQuotesCommand(line.Substring(spaceIndex + 1));
                         }
                         if ((args == null) || (args.Length == 0)) { args = new string[] { "", "" }; }
                         else if (args.Length == 1) { args = new string[] { args[0], "" }; }
@@ -267,7 +267,7 @@ namespace ManageabilityControls
             return r;
         }
 
-        public static string[] SplitQuoatsCommand(string str)
+        public static string[] SplitQuotesCommand(string str)
         {
             ArrayList r = new ArrayList();
             bool inquote = false;
@@ -334,7 +334,7 @@ namespace ManageabilityControls
 
                 // We have multiple script elements now
                 Hashtable script = new Hashtable();
-                script[(object)"commands"] = cmds;
+                script["commands"] = cmds;
 
                 // Serialize the scriptFile
                 byte[] data = Utils.SerializeBinary(script);
@@ -853,7 +853,7 @@ namespace ManageabilityControls
             this.stopToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.mainTtoolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.mainToolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.mainTimer = new System.Windows.Forms.Timer(this.components);
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
@@ -1151,13 +1151,13 @@ namespace ManageabilityControls
             // 
             resources.ApplyResources(this.statusStrip1, "statusStrip1");
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mainTtoolStripStatusLabel});
+            this.mainToolStripStatusLabel});
             this.statusStrip1.Name = "statusStrip1";
             // 
-            // mainTtoolStripStatusLabel
+            // mainToolStripStatusLabel
             // 
-            resources.ApplyResources(this.mainTtoolStripStatusLabel, "mainTtoolStripStatusLabel");
-            this.mainTtoolStripStatusLabel.Name = "mainTtoolStripStatusLabel";
+            resources.ApplyResources(this.mainToolStripStatusLabel, "mainToolStripStatusLabel");
+            this.mainToolStripStatusLabel.Name = "mainToolStripStatusLabel";
             // 
             // mainTimer
             // 
@@ -1240,7 +1240,7 @@ namespace ManageabilityControls
         private System.Windows.Forms.ToolStripMenuItem cutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pasteToolStripMenuItem;
-        private System.Windows.Forms.ToolStripStatusLabel mainTtoolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel mainToolStripStatusLabel;
 
         #endregion
     }

@@ -14,7 +14,7 @@ namespace ManageabilityControls
     public partial class TerminalForm : Form
     {
         /// <summary>
-        /// Function called when the temrinal form is loading. 
+        /// Function called when the terminal form is loading. 
         /// </summary>
         void TerminalForm_Load(object sender, EventArgs e)
         {
@@ -36,9 +36,9 @@ namespace ManageabilityControls
             // for the character-mode menu and Intel for the key-mapping menu, so only an exact
             // "VT100" selects UTF-8 emulation.
             if ((termType == null) || (termType.Length == 0)) termType = "ANSI";
-            bool v100Code = termType.CompareTo("VT100") == 0;
-            aNSIExtendedASCIIToolStripMenuItem.Checked = !v100Code;
-            vT100UTF8ToolStripMenuItem.Checked = v100Code;
+            bool vt100Code = termType.CompareTo("VT100") == 0;
+            aNSIExtendedASCIIToolStripMenuItem.Checked = !vt100Code;
+            vT100UTF8ToolStripMenuItem.Checked = vt100Code;
             terminalControl.UTF8TerminalEmulation = vT100UTF8ToolStripMenuItem.Checked;
 
             termType = ManageabilityControls.Properties.Settings.Default.KeyMapping;
@@ -111,7 +111,7 @@ namespace ManageabilityControls
                     {
                         ToolStripMenuItem driveMenuItem = new ToolStripMenuItem(String.Format(ManageabilityControls.Properties.Resources.Term_Tool_Redirect, drive.ToString() + ":"));
                         driveMenuItem.Tag = drive.ToString();
-                        driveMenuItem.Click += new EventHandler(redirectDriveMenuItem1_Click);
+                        driveMenuItem.Click += new EventHandler(redirectFloppyDriveMenuItem_Click);
                         changeTargetFloppyToolStripMenuItem.DropDownItems.Insert(0, driveMenuItem);
                         toolStripMenuItem4.Visible = true;
                         // With no saved target, the first matching drive becomes the default.
@@ -133,7 +133,7 @@ namespace ManageabilityControls
                 {
                     ToolStripMenuItem driveMenuItem = new ToolStripMenuItem(String.Format(ManageabilityControls.Properties.Resources.Term_Tool_Redirect, drive.ToString() + ":"));
                     driveMenuItem.Tag = drive.ToString();
-                    driveMenuItem.Click += new EventHandler(redirectDriveMenuItem2_Click);
+                    driveMenuItem.Click += new EventHandler(redirectCdromDriveMenuItem_Click);
                     changeTargetCDROMToolStripMenuItem.DropDownItems.Insert(0, driveMenuItem);
                     toolStripMenuItem5.Visible = true;
                     if (cdromImagePath == null)
@@ -469,7 +469,7 @@ namespace ManageabilityControls
         /// <summary>
         /// Called when the user clicks on a floppy drive redirect menu
         /// </summary>
-        private void redirectDriveMenuItem1_Click(object sender, EventArgs e)
+        private void redirectFloppyDriveMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem driveMenuItem = (ToolStripMenuItem)sender;
             // The Tag holds the bare drive letter, and the colon is added here to form the same
@@ -495,7 +495,7 @@ namespace ManageabilityControls
         /// <summary>
         /// Called when the user clicks on a cdrom drive redirect menu
         /// </summary>
-        private void redirectDriveMenuItem2_Click(object sender, EventArgs e)
+        private void redirectCdromDriveMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem driveMenuItem = (ToolStripMenuItem)sender;
             this.cdromPathLabel.Text = (string)driveMenuItem.Tag + ":";

@@ -110,9 +110,9 @@ namespace ManageabilityControls
         }
         private void considerReboot()
         {
-            using (UserConsentReboot rebootUrConsent = new UserConsentReboot(system))
+            using (UserConsentReboot rebootConsent = new UserConsentReboot(system))
             {
-                rebootUrConsent.ShowDialog(this);
+                rebootConsent.ShowDialog(this);
             }
         }
         /// <summary>

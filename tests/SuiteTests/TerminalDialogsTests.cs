@@ -135,7 +135,7 @@ namespace SuiteTests
 		[Fact]
 		public void TextScriptKeepsATrailingBackslash()
 		{
-			Assert.Equal(new[] { "x\\" }, ScriptingForm.SplitQuoatsCommand("\"x\\"));
+			Assert.Equal(new[] { "x\\" }, ScriptingForm.SplitQuotesCommand("\"x\\"));
 		}
 
 		[Fact]
