@@ -58,7 +58,7 @@ namespace KVMControlApplication {
             //If Attribute is defined then add it to sorted list based on the 
             //integer specified in the attribute AttributeEnumOrder
 
-            SortedDictionary<int, L> unsorted = new SortedDictionary<int, L>();
+            SortedDictionary<int, L> ordered = new SortedDictionary<int, L>();
             foreach (object elem in Enum.GetValues(typeof(L))) {
                 Type type = elem.GetType();
                 MemberInfo[] memInfo = type.GetMember(elem.ToString());
@@ -66,19 +66,19 @@ namespace KVMControlApplication {
                     total++;
                     object[] attrs = memInfo[0].GetCustomAttributes(typeof(AttributeEnumOrder), false);
                     if (attrs != null && attrs.Length > 0) {
-                        unsorted.Add(((AttributeEnumOrder)attrs[0]).Value, (L)elem);
+                        ordered.Add(((AttributeEnumOrder)attrs[0]).Value, (L)elem);
                     }
                     else {
                         // Example: the third member without the attribute gets key 3, unless some
                         // attribute already used 3.
-                        unsorted.Add(total, (L)elem);
+                        ordered.Add(total, (L)elem);
                     }
                 }
             }
 
             // Sort based on the custom order number
-            foreach (int key in unsorted.Keys) {
-                lst.Add(unsorted[key]);
+            foreach (int key in ordered.Keys) {
+                lst.Add(ordered[key]);
             }
 
             return lst.ToArray();

@@ -215,7 +215,7 @@ namespace KVMControlApplication
                 m_BootSettingInstance.SetProperty("UseSafeMode", "false");
             }
 
-            if (oemParameter == 1)  // UseSol
+            if (oemParameter == UseSol)  // UseSol
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("SOL").ToString(), "false", true) == 0)
                 {
@@ -232,7 +232,7 @@ namespace KVMControlApplication
             // although the bit tests below still apply.
             switch (specialCommandParameters)
             {
-                case 1:
+                case UseIderFloppy:
                     if (string.Compare(m_SrcBootCapability.GetProperty("IDER").ToString(), "false", true) == 0)
                     {
                         throw new System.Exception("\nIDER not supported");
@@ -240,7 +240,7 @@ namespace KVMControlApplication
                     m_BootSettingInstance.SetProperty("UseIDER", "true");
                     m_BootSettingInstance.SetProperty("IDERBootDevice", "0");
                     break;
-                case 257:
+                case UseIderCD:
                     if (string.Compare(m_SrcBootCapability.GetProperty("IDER").ToString(), "false", true) == 0)
                     {
                         throw new System.Exception("\nIDER not supported");
@@ -250,7 +250,7 @@ namespace KVMControlApplication
                     break;
             }
 
-            if ((specialCommandParameters & 4) == 4) // RomflashOverride
+            if ((specialCommandParameters & ReflashBios) == ReflashBios) // RomflashOverride
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("BIOSReflash").ToString(), "false", true) == 0)
                 {
@@ -263,7 +263,7 @@ namespace KVMControlApplication
                 m_BootSettingInstance.SetProperty("ReflashBIOS", "false");
             }
 
-            if ((specialCommandParameters & 16) == 16) // BiosPause
+            if ((specialCommandParameters & BiosPause) == BiosPause) // BiosPause
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("BIOSPause").ToString(), "false", true) == 0)
                 {
@@ -276,7 +276,7 @@ namespace KVMControlApplication
                 m_BootSettingInstance.SetProperty("BIOSPause", "false");
             }
 
-            if ((specialCommandParameters & 8) == 8) // BiosSetup
+            if ((specialCommandParameters & BiosSetup) == BiosSetup) // BiosSetup
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("BIOSSetup").ToString(), "false", true) == 0)
                 {
@@ -291,7 +291,7 @@ namespace KVMControlApplication
 
             // Each lock or event bit is tested on its own, so several can be set together. For
             // example, bootOptions 2 | 32 = 34 locks both the power button and the keyboard.
-            if ((bootOptions & 2) == 2) // LockPowerButton
+            if ((bootOptions & LockPowerButton) == LockPowerButton) // LockPowerButton
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("PowerButtonLock").ToString(), "false", true) == 0)
                 {
@@ -304,7 +304,7 @@ namespace KVMControlApplication
                 m_BootSettingInstance.SetProperty("LockPowerButton", "false");
             }
 
-            if ((bootOptions & 4) == 4) // LockResetButton
+            if ((bootOptions & LockResetButton) == LockResetButton) // LockResetButton
             {
                 if (string.Compare(m_SrcBootCapability.GetProperty("ResetButtonLock").ToString(), "false", true) == 0)
                 {

@@ -400,7 +400,7 @@ namespace KVMControlApplication
 
                 // start redirection library
                 ushort localport = 0;
-                error_code = (int)KVMLibSDK.KVMStart(ref localport);
+                error_code = KVMLibSDK.KVMStart(ref localport);
                 // A failed KVMStart returns before CONNECTING is recorded; Start then shows the
                 // connect error.
                 if (error_code != 0)
@@ -628,7 +628,7 @@ namespace KVMControlApplication
                         menuItem.Enabled = !enable;
                     else if (menuItem.Text == MENU_ITEM_STOP)
                         menuItem.Enabled = enable;
-                    else if (menuItem.Text == "Tela Cheia" || menuItem.Text == MENU_ITEM_SET_CREDENTIALS)
+                    else if (menuItem.Text == Configuration.FullScreen || menuItem.Text == MENU_ITEM_SET_CREDENTIALS)
                         continue;
                     else if (menuItem.Text == MENU_ITEM_SCALE && !enable)
                     {
@@ -702,7 +702,7 @@ namespace KVMControlApplication
             itemScaling.CheckOnClick = true;
             this.connectionToolStripMenuItem.DropDownItems.Add(itemScaling);            
 
-            item_name = "Tela Cheia";
+            item_name = Configuration.FullScreen;
             ToolStripMenuItem itemFullScreen = new ToolStripMenuItem(item_name);
             itemFullScreen.CheckState = System.Windows.Forms.CheckState.Checked;
             itemFullScreen.Name = MENU_ITEM_NAME_FULL_SCREEN;
@@ -1386,8 +1386,8 @@ namespace KVMControlApplication
         {
             if (isCredentialsSet())
             {
-                WirelessConfigurationForm frw = new WirelessConfigurationForm();                
-                frw.ShowDialog(this);
+                WirelessConfigurationForm wirelessForm = new WirelessConfigurationForm();                
+                wirelessForm.ShowDialog(this);
             }
         }
         #endregion

@@ -59,7 +59,7 @@ namespace KVMControlApplication
 
                 // The client certificate is applied on every settings pass, so a certificate later
                 // cleared in the configuration is also cleared here.
-                _wsmanConnection.Options.ClientCertificate = (System.Security.Cryptography.X509Certificates.X509Certificate)Configuration.GetInstance().Certificate.PersonalCertificateObj;
+                _wsmanConnection.Options.ClientCertificate = Configuration.GetInstance().Certificate.PersonalCertificateObj;
             }
             catch (UriFormatException ex)
             {
@@ -101,7 +101,7 @@ namespace KVMControlApplication
                     _wsmanConnection.Options.ProxyAddress = string.Empty;
                 }
 
-                _wsmanConnection.Options.ClientCertificate = (System.Security.Cryptography.X509Certificates.X509Certificate)Configuration.GetInstance().Certificate.PersonalCertificateObj;
+                _wsmanConnection.Options.ClientCertificate = Configuration.GetInstance().Certificate.PersonalCertificateObj;
             }
             catch (UriFormatException ex)
             {
@@ -148,16 +148,16 @@ namespace KVMControlApplication
             // Going through GetInstance re-reads the configuration before the query, not just this
             // object's stored settings.
             IManagedReference coreVersionRef = WsmanOperation.GetInstance()._wsmanConnection.NewReference("SELECT * FROM CIM_SoftwareIdentity WHERE InstanceID='AMT FW Core Version'");
-            IManagedInstance securityInstance = coreVersionRef.Get();
-            return securityInstance.GetProperty("VersionString").ToString();
+            IManagedInstance coreVersionInstance = coreVersionRef.Get();
+            return coreVersionInstance.GetProperty("VersionString").ToString();
         }
 
         public int GetNumberOfScreens()
         {
             IManagedReference secIOService = WsmanOperation.GetInstance()._wsmanConnection.NewReference("SELECT * FROM IPS_SecIOService WHERE Name='SecIO'");
             IManagedInstance secIOServiceInstance = secIOService.Get();
-            IWsmanItem numberOScreens = secIOServiceInstance.GetProperty("NumberOfScreens");
-            if (numberOScreens.IsNull)
+            IWsmanItem numberOfScreens = secIOServiceInstance.GetProperty("NumberOfScreens");
+            if (numberOfScreens.IsNull)
             {
                 // When the service leaves NumberOfScreens null, the count is inferred from the
                 // firmware version: below 8.0 gives 2, otherwise 3, comparing the version's
@@ -168,7 +168,7 @@ namespace KVMControlApplication
                     return 3;
             }
             else
-                return int.Parse(numberOScreens.ToString());
+                return int.Parse(numberOfScreens.ToString());
         }
 
 

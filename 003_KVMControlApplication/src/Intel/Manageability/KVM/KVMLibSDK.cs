@@ -100,13 +100,13 @@ namespace Intel.Manageability.KVM
 
 
         [DllImport(KVMSharedlibrary, CallingConvention = CallingConvention.Cdecl)]
-        static private extern int KVM_Init(String root_cert, String perosnal_cert, String personal_pwd, getConnectionInfo p);
+        static private extern int KVM_Init(String root_cert, String personal_cert, String personal_pwd, getConnectionInfo p);
 
         [DllImport(KVMSharedlibrary, CallingConvention = CallingConvention.Cdecl)]
         static private extern int KVM_Deinit();
 
         [DllImport(KVMSharedlibrary, CallingConvention = CallingConvention.Cdecl)]
-        static private extern int KVM_SetCertificates(String root_cert, String perosnal_cert, String personal_pwd);
+        static private extern int KVM_SetCertificates(String root_cert, String personal_cert, String personal_pwd);
 
         [DllImport(KVMSharedlibrary, CallingConvention = CallingConvention.Cdecl)]
         static private extern int KVM_Start(ref ushort port);
@@ -183,7 +183,7 @@ namespace Intel.Manageability.KVM
         /// status callback is registered after init whatever init returns, so a failed init still
         /// leaves it registered.
         /// </summary>
-        public static int KVMInit(String root_cert, String perosnal_cert, String personal_pwd)
+        public static int KVMInit(String root_cert, String personal_cert, String personal_pwd)
         {
             // Prepare the return code
             int ret = -1;
@@ -192,7 +192,7 @@ namespace Intel.Manageability.KVM
             _info = new getConnectionInfo(doGetConnectionInfo);
 
             // Call native initialization routine
-            ret = KVM_Init(root_cert, perosnal_cert, personal_pwd, _info);
+            ret = KVM_Init(root_cert, personal_cert, personal_pwd, _info);
 
             // Create the KVM status callback delegate
             _statusCallback = new getStatusCallback(KVMStatusCallback);
@@ -296,13 +296,13 @@ namespace Intel.Manageability.KVM
             return ret;
         }
 
-        public static int KVMSetCertificates(String root_cert, String perosnal_cert, String personal_pwd)
+        public static int KVMSetCertificates(String root_cert, String personal_cert, String personal_pwd)
         {
             // Prepare the return code
             int ret = -1;
 
             // Call native method
-            ret = KVM_SetCertificates(root_cert, perosnal_cert, personal_pwd);
+            ret = KVM_SetCertificates(root_cert, personal_cert, personal_pwd);
 
             // Return the status
             return ret;
