@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using OSHelperWizard.Properties;
 
 namespace OSHelperWizard {
-    ///<summary> Sysprep Step 10 </summary>
-    public partial class Page_Sysprep_WinSeven_07 : FormPage {//after 3
+    ///<summary> Sysprep Step 7 </summary>
+    public partial class Page_Sysprep_WinSeven_07 : FormPage {
 
         private Wizard parent;
         private string[,] usersList = new string[,] { { "", "" } };//0 name, 1 pass, 2 group, 3 fullname

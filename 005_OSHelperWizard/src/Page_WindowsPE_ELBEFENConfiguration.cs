@@ -52,24 +52,19 @@ namespace OSHelperWizard {
         /// </summary>
         public Configuration getConfiguration() {
             if (!tbElbefenLocation.Text.EndsWith("\\")) {
-                TextBox tmp0 = tbElbefenLocation;
-                tmp0.Text = tmp0.Text + '\\';
+                tbElbefenLocation.Text += '\\';
             }
             if (!tbWinpeLocation.Text.EndsWith("\\")) {
-                TextBox tmp1 = tbWinpeLocation;
-                tmp1.Text = tmp1.Text + '\\';
+                tbWinpeLocation.Text += '\\';
             }
             if (tbDriversLocation1.Text.Length > 0 && !tbDriversLocation1.Text.EndsWith("\\")) {
-                TextBox tmp2 = tbDriversLocation1;
-                tmp2.Text = tmp2.Text + '\\';
+                tbDriversLocation1.Text += '\\';
             }
             if (tbDriversLocation2.Text.Length > 0 && !tbDriversLocation2.Text.EndsWith("\\")) {
-                TextBox tmp3 = tbDriversLocation2;
-                tmp3.Text = tmp3.Text + '\\';
+                tbDriversLocation2.Text += '\\';
             }
             if (tbDriversLocation3.Text.Length > 0 && !tbDriversLocation3.Text.EndsWith("\\")) {
-                TextBox tmp4 = tbDriversLocation3;
-                tmp4.Text = tmp4.Text + '\\';
+                tbDriversLocation3.Text += '\\';
             }
             // Only tbPass1 is passed; tbPass2 serves only the match check in validateFields.
             return new Configuration(tbWinAikLocation.Text, tbElbefenLocation.Text, tbWinpeLocation.Text, tbUser.Text, tbPass1.Text, tbServerAddress.Text, ckAddDrivers.Checked, tbDriversLocation1.Text, tbDriversLocation2.Text, tbDriversLocation3.Text);

@@ -12,7 +12,7 @@ namespace OSHelperWizard {
         private Wizard parent;
         private IContainer components;
         private TextBox tbFlashLocation;
-        private Label lblFlashLoacation;
+        private Label lblFlashLocation;
         private TextBox tbWinAikLocation;
         private Label lblWinAikLocation;
         private Label lblText;
@@ -112,7 +112,7 @@ namespace OSHelperWizard {
             components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Page_WindowsPE_USBConfiguration));
             tbFlashLocation = new TextBox();
-            lblFlashLoacation = new Label();
+            lblFlashLocation = new Label();
             tbWinAikLocation = new TextBox();
             lblWinAikLocation = new Label();
             lblText = new Label();
@@ -134,12 +134,12 @@ namespace OSHelperWizard {
             tbFlashLocation.Name = "tbFlashLocation";
             toolTip.SetToolTip(tbFlashLocation, resources.GetString("tbFlashLocation.ToolTip"));
 
-            // lblFlashLoacation
-            lblFlashLoacation.AccessibleDescription = null;
-            lblFlashLoacation.AccessibleName = null;
-            resources.ApplyResources(lblFlashLoacation, "lblFlashLoacation");
-            lblFlashLoacation.Name = "lblFlashLoacation";
-            toolTip.SetToolTip(lblFlashLoacation, resources.GetString("lblFlashLoacation.ToolTip"));
+            // lblFlashLocation
+            lblFlashLocation.AccessibleDescription = null;
+            lblFlashLocation.AccessibleName = null;
+            resources.ApplyResources(lblFlashLocation, "lblFlashLocation");
+            lblFlashLocation.Name = "lblFlashLocation";
+            toolTip.SetToolTip(lblFlashLocation, resources.GetString("lblFlashLocation.ToolTip"));
 
             // tbWinAikLocation
             tbWinAikLocation.AccessibleDescription = null;
@@ -242,7 +242,7 @@ namespace OSHelperWizard {
             this.Controls.Add(tbDriversLocation1);
             this.Controls.Add(ckAddDrivers);
             this.Controls.Add(tbFlashLocation);
-            this.Controls.Add(lblFlashLoacation);
+            this.Controls.Add(lblFlashLocation);
             this.Controls.Add(tbWinAikLocation);
             this.Controls.Add(lblWinAikLocation);
             this.Controls.Add(lblText);

@@ -43,17 +43,16 @@ namespace OSHelperWizard
 
             {
 
-                Process p = Process.Start(startInfo);
+                Process.Start(startInfo);
 
             }
 
-            catch (Win32Exception w32ex)
+            catch (Win32Exception)
 
             {
 
                 // A declined elevation prompt throws Win32Exception here; it is swallowed, so this
                 // instance still exits with nothing running.
-                w32ex.ToString();
 
             }
 

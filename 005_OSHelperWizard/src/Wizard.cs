@@ -376,11 +376,11 @@ namespace OSHelperWizard
                     SOFlag = (this.pageSysprepChoice.getOption());
                     // SOFlag values outside 1 to 5, such as 0 when nothing is chosen, leave the
                     // user on this page with no message.
-                    if (SOFlag == 1 || SOFlag == 2)
+                    if (SOFlag == Sysprep.WINXP || SOFlag == Sysprep.WINSERVER2003)
                     {
                         GotoPage(pageSysprepWinXP_01);
                     }
-                    else if (SOFlag == 4 || SOFlag == 3 || SOFlag == 5)
+                    else if (SOFlag == Sysprep.WINSEVEN || SOFlag == Sysprep.WINVISTA || SOFlag == Sysprep.WINSERVER2008)
                     {
                         GotoPage(pageSysprepWinSeven_01);
                     }
@@ -414,11 +414,11 @@ namespace OSHelperWizard
                     btnPrevious.Visible = true;
                     // XP page 13 is shown only when SOFlag is 2, and it then leads on to page 5.
                     // When SOFlag is 1, page 13 is skipped.
-                    if (SOFlag == 1)
+                    if (SOFlag == Sysprep.WINXP)
                     {
                         GotoPage(pageSysprepWinXP_05);
                     }
-                    else if (SOFlag == 2)
+                    else if (SOFlag == Sysprep.WINSERVER2003)
                     {
                         GotoPage(pageSysprepWinXP_13);
                     }
